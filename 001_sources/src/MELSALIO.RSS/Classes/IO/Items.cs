@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace MELSALIO.RSS.Classes.IO
+{
+	/// <summary>
+	/// Summary description for Items.
+	/// </summary>
+	public class Items : List<Item>
+	{
+	}
+}

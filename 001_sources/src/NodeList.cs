@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+public sealed class NodeList : List<ConfigNode>
+{
+	public NodeList()
+	{
+	}
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+
+public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowserView {
+	// Bookkeeping
+	private System.ComponentModel.IContainer components;
+	// Gui Variables
+	private System.Windows.Forms.WebBrowser webBrowser;
+	private System.Windows.Forms.Label borderLabel;
+	private SummaryStrip summaryStrip;
+	private System.Windows.Forms.Label separatorLabel;
+	// State variables
+	private LinkClickedHandler linkClicked;
+	private System.EventHandler contentChanged;
+	private ConfigRecord currentRecord; // Current article
+	private HtmlRenderer htmlRenderer = new HtmlRenderer();
+	private DocumentRenderer documentRenderer; // Browsing helper
+
+    // Constructor and destructors
+	public BrowserControl2(){
+		InitializeComponent();
+		documentRenderer = new DocumentRenderer(webBrowser);
+		webBrowser.ScriptErrorsSuppressed = true;
+		webBrowser.NewWindow += new System.ComponentModel.CancelEventHandler(OnNewWindow);
+        webBrowser.StatusTextChanged += new System.EventHandler(OnStatusTextChanged);
+        webBrowser.Navigating += new WebBrowserNavigatingEventHandler(OnNavigating);
+	}
+	protected override void Dispose(bool disposing) {
+		// Clean up any resources being used.
+		if(disposing && (components != null))
+			components.Dispose();
+		base.Dispose(disposing);
+	}
+	private void InitializeComponent() {
+		// Setup our GUI stuff
+		this.webBrowser = new System.Windows.Forms.WebBrowser();
+		this.borderLabel = new System.Windows.Forms.Label();
+		this.separatorLabel = new System.Windows.Forms.Label();
+		this.summaryStrip = new SummaryStrip();
+		this.SuspendLayout();
+		// 
+		// skinnableBrowserReader1
+		// 
+		this.webBrowser.AllowWebBrowserDrop = false;
+		this.webBrowser.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		this.webBrowser.Location = new System.Drawing.Point(1, 40);
+		this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
+		this.webBrowser.Name = "skinnableBrowserReader1";
+		this.webBrowser.Size = new System.Drawing.Size(597, 368);
+		this.webBrowser.TabIndex = 5;
+		//
+		// skinnableLabel1
+		//
+		this.borderLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+		this.borderLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.borderLabel.Location = new System.Drawing.Point(0, 0);
+		this.borderLabel.Name = "skinnableLabel1";
+		this.borderLabel.Size = new System.Drawing.Size(599, 409);
+		this.borderLabel.TabIndex = 4;
+		// 
+		// skinnableLabel2
+		// 
+		this.separatorLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+		this.separatorLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+		this.separatorLabel.Location = new System.Drawing.Point(-4, 39);
+		this.separatorLabel.Name = "skinnableLabel2";
+		this.separatorLabel.Size = new System.Drawing.Size(603, 1);
+		this.separatorLabel.TabIndex = 7;
+		// 
+		// skinnableEmbeddedBrowser1
+		// 
+		this.summaryStrip.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+		this.summaryStrip.Location = new System.Drawing.Point(2, 2);
+		this.summaryStrip.Name = "skinnableEmbeddedBrowser1";
+		this.summaryStrip.Size = new System.Drawing.Size(595, 34);
+		this.summaryStrip.TabIndex = 6;
+		// 
+		// SkinnableArticleBrowser
+		// 
+		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		this.Controls.Add(this.separatorLabel);
+		this.Controls.Add(this.summaryStrip);
+		this.Controls.Add(this.webBrowser);
+		this.Controls.Add(this.borderLabel);
+		this.Name = "SkinnableArticleBrowserReader";
+		this.Size = new System.Drawing.Size(599, 409);
+		this.ResumeLayout(false);
+	}
+
+	// Implementing IBrowserView
+	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void AddLinkClickedHandler(LinkClickedHandler handler) {
+		linkClicked += handler;
+	}
+	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void RemoveLinkClickedHandler(LinkClickedHandler handler) {
+		linkClicked -= handler;
+	}
+	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void AddContentChangedHandler(System.EventHandler handler) {
+		contentChanged += handler;
+	}
+	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void RemoveContentChangedHandler(System.EventHandler handler) {
+		contentChanged -= handler;
+	}
+
+	public string GetStatusText() {
+		return webBrowser.StatusText;
+	}
+	public void ResetAddressBar() {
+		summaryStrip.RefreshLocalizedText();
+	}
+
+	// Hooks
+	private void OnNavigating(object sender, WebBrowserNavigatingEventArgs e) {
+		// Open link?
+		if(e.Url.AbsoluteUri.ToLower() != "about:blank" && e.Url.Host != null && e.Url.Host.Length >= 1){
+			e.Cancel = true;
+			if(linkClicked != null)
+				linkClicked(e.Url.AbsoluteUri);
+		} else {
+			e.Cancel = false;
+		}
+	}
+	private void OnStatusTextChanged(object sender, System.EventArgs e) {
+		if(contentChanged != null)
+			contentChanged(this, e);
+	}
+	private void OnNewWindow(object sender, System.ComponentModel.CancelEventArgs e) {
+		// No new windows here, we're just a browser!
+		e.Cancel = true;
+	}
+
+	// Functions
+	public bool LoadContent(ConfigRecord record) {
+		if(record == null) {
+			summaryStrip.BindItem(record);
+			webBrowser.DocumentText = string.Empty;
+			return false;
+		}
+		// Switch state
+		currentRecord = record;
+		// Update information
+		if(!summaryStrip.BindItem(record)){
+			webBrowser.DocumentText = string.Empty;
+			return false;
+		}
+		// Browse or re-format it
+		string html = htmlRenderer.hw(record);
+		if(html == null || html.Length < 1) {
+			webBrowser.DocumentText = string.Empty;
+			return false;
+		}
+		// Done!
+		webBrowser.DocumentText = html;
+		return true;
+	}
+}

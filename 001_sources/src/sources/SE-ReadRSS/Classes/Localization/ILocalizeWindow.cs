@@ -1,0 +1,7 @@
+namespace MELSALIO.RSS.Classes.Localization
+{
+	public interface ILocalizeWindow
+	{
+		void OnLocalize();
+	}
+}

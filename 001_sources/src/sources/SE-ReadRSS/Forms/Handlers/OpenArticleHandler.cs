@@ -1,0 +1,6 @@
+using MELSALIO.RSS.Classes.IO;
+
+namespace MELSALIO.RSS.Forms.Handlers
+{
+	public delegate void OpenArticleHandler(Item oItem);
+}

@@ -1,0 +1,4 @@
+namespace MELSALIO.RSS.Forms.Handlers
+{
+	public delegate void OpenWebPageHandler(string strUrl);
+}
