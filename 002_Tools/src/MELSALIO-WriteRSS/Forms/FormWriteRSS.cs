@@ -188,6 +188,7 @@ namespace MELSALIO.RSS.Forms
 			// 「File」メニューのイベント登録
 			menuFileNew.Click += new System.EventHandler(this.toolButtonNew_Click);
 			menuFileOpen.Click += new System.EventHandler(this.toolButtonOpen_Click);
+			menuFileSave.Click += new System.EventHandler(this.toolButtonSave_Click);
 			menuFileSaveAs.Click += new System.EventHandler(this.menuFileSaveAs_Click);
 			menuFileExit.Click += new System.EventHandler(this.menuFileExit_Click);
 			// 「Edit」メニューのイベント登録

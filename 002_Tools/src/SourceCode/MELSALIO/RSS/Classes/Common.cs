@@ -463,9 +463,9 @@ namespace MELSALIO.RSS.Classes
             {
                 string strPath = Common.StartupPath;
                 aFiles.AddRange(System.IO.Directory.GetFiles(strPath, sPattern));
-                if (System.IO.Directory.Exists(strPath + "\\Presets"))
+                if (System.IO.Directory.Exists(System.IO.Path.Combine(strPath, "Presets")))
                 {
-                    aFiles.AddRange(System.IO.Directory.GetFiles(strPath + "\\Presets", sPattern));
+                    aFiles.AddRange(System.IO.Directory.GetFiles(System.IO.Path.Combine(strPath, "Presets"), sPattern));
                 }
             }
             catch (Exception oEx) { }

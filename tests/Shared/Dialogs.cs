@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+// The programs keep their state in statics (Options.Main, Localizer.Main): one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RssTools.Tests
+{
+	/// <summary>
+	/// Finds controls and menu items by name, and answers the modal dialogs a click opens.
+	/// </summary>
+	static class Ui
+	{
+		public static T Find<T>(Control oRoot, string strName) where T : Control
+		{
+			return (T)oRoot.Controls.Find(strName, true).Single();
+		}
+
+		public static ToolStripMenuItem Menu(Form oForm, params string[] arrNames)
+		{
+			ToolStripItem oItem = oForm.MainMenuStrip.Items[arrNames[0]];
+			foreach (string strName in arrNames.Skip(1))
+				oItem = ((ToolStripMenuItem)oItem).DropDownItems[strName];
+			return (ToolStripMenuItem)oItem;
+		}
+
+		/// <summary>
+		/// Runs oClick; the first modal form that opens meanwhile is handed to oAnswer.
+		/// Returns the type name of that form, or null when none opened.
+		/// </summary>
+		public static string Answer(Action oClick, Action<Form> oAnswer)
+		{
+			string strAnswered = null;
+			Timer oTimer = new Timer();
+			oTimer.Interval = 50;
+			oTimer.Tick += delegate
+			{
+				Form oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+				if (oDialog == null) return;
+				oTimer.Stop();
+				strAnswered = oDialog.GetType().Name;
+				oAnswer(oDialog);
+			};
+			oTimer.Start();
+			oClick();
+			oTimer.Dispose();
+			return strAnswered;
+		}
+
+		/// <summary>Clicks the button of a dialog (a message box too) that carries the given text.</summary>
+		public static void Press(Form oDialog, string strText)
+		{
+			All(oDialog).OfType<Button>()
+				.First(b => b.Text.Replace("&", "") == strText).PerformClick();
+		}
+
+		/// <summary>Types a path into a file dialog and accepts it.</summary>
+		public static void ChooseFile(Form oDialog, string strPath)
+		{
+			All(oDialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = strPath;
+			((Button)oDialog.AcceptButton).PerformClick();
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> All(Control oRoot)
+		{
+			foreach (Control oChild in oRoot.Controls)
+			{
+				yield return oChild;
+				foreach (Control oSub in All(oChild)) yield return oSub;
+			}
+		}
+	}
+}
