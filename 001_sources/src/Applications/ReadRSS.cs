@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MELSALIO.RSS.Classes.Localization;
-using MELSALIO.RSS.Classes.Options;
 
 namespace MELSALIO.RSS.Applications
 {

@@ -6,7 +6,7 @@ namespace MELSALIO.RSS.Classes.IO
 	/// <summary>
 	/// Summary description for Items.
 	/// </summary>
-	public class Items : List<Item>
+	public partial class Items : List<Item>
 	{
 	}
 }

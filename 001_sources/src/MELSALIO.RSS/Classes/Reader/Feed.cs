@@ -183,19 +183,19 @@ namespace MELSALIO.RSS.Classes.Reader
 
 		public static string GetFolderPath()
 		{
-			return MELSALIO.RSS.Classes.Common.StartupPath + "\\Feeds";
+			return Path.Combine(MELSALIO.RSS.Classes.Common.StartupPath, "Feeds");
 		}
 
 		public string GetFilePath()
 		{
 			// Datei zum Inhalt-Laden
-			return Feed.GetFolderPath() + "\\" + m_strKey;
+			return Path.Combine(Feed.GetFolderPath(), m_strKey);
 		}
 
 		public string GetFilePathTemp()
 		{
 			// Datei zum Inhalt-aktualisieren
-			return Feed.GetFolderPath() + "\\" + m_strKey + ".temp";
+			return Path.Combine(Feed.GetFolderPath(), m_strKey + ".temp");
 		}
 
 		public MELSALIO.RSS.Classes.IO.Items GetItems()

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using MELSALIO.RSS.Classes;
 using MELSALIO.RSS.Classes.Reader;
 using MELSALIO.RSS.Classes.Localization;
-using MELSALIO.RSS.Classes.Options;
+using static MELSALIO.RSS.Classes.Options;
 
 namespace MELSALIO.RSS.Forms
 {

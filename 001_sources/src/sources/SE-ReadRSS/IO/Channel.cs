@@ -5,6 +5,8 @@ using MELSALIO.RSS.Classes.Xml;
 
 namespace MELSALIO.RSS.Classes.IO
 {
+	using Reader = MELSALIO.RSS.Classes.Xml.Reader;
+
 	public class Channel
 	{
 		Items			m_oItems = new Items();

@@ -6,6 +6,8 @@ using MELSALIO.RSS.Classes.Xml;
 
 namespace MELSALIO.RSS.Classes.IO
 {
+	using Reader = MELSALIO.RSS.Classes.Xml.Reader;
+
 	public class File
 	{
 		Channels			m_oChannels	= new Channels();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace MELSALIO.RSS.Classes.IO
 {
-	public class Items : List<Item>
+	public partial class Items : List<Item>
 	{
 		public bool IsChanged
 		{

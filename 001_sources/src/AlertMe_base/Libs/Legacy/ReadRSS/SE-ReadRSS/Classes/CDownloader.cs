@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using MELSALIO.RSS.Classes.Reader;
 
 public sealed class DownloadWorker
 {
@@ -7,7 +8,7 @@ public sealed class DownloadWorker
 
     private EventHandler _completed;
 
-    private CachePaths _current;
+    private Feed _current;
 
     //-------------------
 
@@ -33,7 +34,7 @@ public sealed class DownloadWorker
         return null != _current;
     }
 
-    public void StartDownload(CachePaths value)
+    public void StartDownload(Feed value)
     {
         if (value == null)
         {
@@ -41,25 +42,24 @@ public sealed class DownloadWorker
         }
 
         _current = value;
-        _current.ace().SetMarked(true);
-        string textUrl = _current.hn();
-        int line = textUrl.IndexOf(StringDecoder.DecodeString(-1458503620));
-        if (textUrl.IndexOf(StringDecoder.DecodeString(-1458503620)) >= 0)
+        _current.Update.SetMarked(true);
+        string textUrl = _current.Url;
+        int line = textUrl.IndexOf("://");
+        if (textUrl.IndexOf("://") >= 0)
         {
             string text1 = textUrl.Substring(0, line);
             string text2 = textUrl.Substring(line + 3);
 
-            if (string.Compare(text1, StringDecoder.DecodeString(-1458503646), true) != 0 && string.Compare(text1, StringDecoder.DecodeString(-1458503639), true) != 0 && string.Compare(text1, StringDecoder.DecodeString(-1458503459), true) != 0 && string.Compare(text1, StringDecoder.DecodeString(-1458503485), true) != 0)
+            if (string.Compare(text1, "http", true) != 0 && string.Compare(text1, "https", true) != 0 && string.Compare(text1, "ftp", true) != 0 && string.Compare(text1, "file", true) != 0)
             {
-                textUrl = StringDecoder.DecodeString(-1458501133) + text2;
+                textUrl = "http://" + text2;
             }
         }
 
-        Uri url = new Uri(textUrl);
-
         try
         {
-            string localFilepath = value.hs();
+            Uri url = new Uri(textUrl);
+            string localFilepath = value.GetFilePathTemp();
             if (System.IO.File.Exists(localFilepath))
             {
                 System.IO.File.Delete(localFilepath);
@@ -68,6 +68,8 @@ public sealed class DownloadWorker
         }
         catch
         {
+            _current.Update.SetMarked(false);
+            _current = null;
         }
     }
 
@@ -80,7 +82,7 @@ public sealed class DownloadWorker
 
         if (e.Error != null || e.Cancelled)
         {
-            _current.ace().SetMarked(false);
+            _current.Update.SetMarked(false);
 
             if (null != _completed)
             {
@@ -91,33 +93,33 @@ public sealed class DownloadWorker
             return;
         }
 
-        string filePath = _current.hs();
+        string filePath = _current.GetFilePathTemp();
         bool autoTag = false;
-        int numberRule = _current.acj();
+        int numberRule = _current.KeepMessages;
         if (numberRule == -1)
         {
-            numberRule = ConfigProvider.gt().abv();
+            numberRule = MELSALIO.RSS.Classes.Options.Main.DefaultMessageHistory;
         }
         if (numberRule == -2)
         {
             autoTag = true;
         }
 
-        bool rslt = _current.acf().Merge(filePath, autoTag);
+        bool rslt = _current.File.AppendFile(filePath, autoTag);
 
         System.IO.File.Delete(filePath);
-        if (_current.acd().Length < 1 && _current.acf().GetSections().Count > 0)
+        if (_current.Title.Length < 1 && _current.File.Channels.Count > 0)
         {
-            _current.hm(_current.acf().GetSections()[0].GetTitle());
+            _current.Title = _current.File.Channels[0].Title;
             rslt = true;
         }
 
-        _current.ace().SetTimestamp(DateTime.Now);
-        _current.ace().SetMarked(false);
+        _current.Update.SetTimestamp(DateTime.Now);
+        _current.Update.SetMarked(false);
 
         if (rslt)
         {
-            _current.hm(true);
+            _current.OnChanged(true);
         }
 
         if (null != _completed)

@@ -2,8 +2,26 @@ using System;
 using System.Globalization;
 using System.Xml;
 
-public sealed partial class DownloadState
+namespace MELSALIO.RSS.Classes.Reader
 {
+public sealed partial class UpdateInfo
+{
+    // Update interval: the timed ones are their minutes
+    public enum Types
+    {
+        Default = -10,
+        Never = -20,
+        Minutes5 = 5,
+        Minutes15 = 15,
+        Minutes30 = 30,
+        Hour1 = 60,
+        Hour3 = 180,
+        Hour6 = 360,
+        Hour12 = 720,
+        Hour24 = 1440,
+    }
+
+    // Mark: the feed is being updated now
     private bool _res = false;
 
     public bool IsMarked()
@@ -16,18 +34,15 @@ public sealed partial class DownloadState
         _res = value;
     }
 
-    private ItemStatus _count = ItemStatus.Never;
+    private Types _count = Types.Never;
 
-    public ItemStatus GetStatus()
+    public Types Type
     {
-        return _count;
+        get { return _count; }
+        set { _count = value; }
     }
 
-    public void SetStatus(ItemStatus value)
-    {
-        _count = value;
-    }
-
+    // Timestamp: the last update
     private DateTime _start = new DateTime(0);
 
     public DateTime GetTimestamp()
@@ -42,7 +57,7 @@ public sealed partial class DownloadState
 
     //-------------------
 
-    public bool ReadFromXml(XmlNode xmlNode)
+    public bool FromXmlNode(XmlNode xmlNode)
     {
         try
         {
@@ -51,10 +66,10 @@ public sealed partial class DownloadState
                 return false;
             }
 
-            string s1 = XmlHelper.gc(xmlNode, StringDecoder.DecodeString(-1458503607), StringDecoder.DecodeString(-1458503394));
-            _count = (ItemStatus)Int32.Parse(s1, NumberFormatInfo.InvariantInfo);
+            string s1 = MELSALIO.RSS.Classes.Xml.Reader.GetValue(xmlNode, "update", "-10");
+            _count = (Types)Int32.Parse(s1, NumberFormatInfo.InvariantInfo);
 
-            string s2 = XmlHelper.gc(xmlNode, StringDecoder.DecodeString(-1458503578), StringDecoder.DecodeString(-1458502522));
+            string s2 = MELSALIO.RSS.Classes.Xml.Reader.GetValue(xmlNode, "updated", "0");
             long l1 = Int64.Parse(s2, NumberFormatInfo.InvariantInfo);
             _start = new DateTime(l1);
             return true;
@@ -65,7 +80,7 @@ public sealed partial class DownloadState
         return false;
     }
 
-    public string SerializeState()
+    public string ToXmlString()
     {
         string s1, s2;
         int i1 = (int)_count;
@@ -75,8 +90,9 @@ public sealed partial class DownloadState
         s2 = l1.ToString(NumberFormatInfo.InvariantInfo);
 
         string key = string.Empty;
-        key = key + StringDecoder.DecodeString(-1458503657) + s1 + StringDecoder.DecodeString(-1458503678);
-        key = key + s2 + StringDecoder.DecodeString(-1458500324);
+        key = key + "update=\"" + s1 + "\" updated=\"";
+        key = key + s2 + "\"";
         return key;
     }
+}
 }
