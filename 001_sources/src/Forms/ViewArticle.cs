@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using MELSALIO.RSS.Classes.IO;
+using MELSALIO.RSS.Classes.Localization;
+using MELSALIO.RSS.Properties;
 
-public sealed class BrowserControl : UserControl, IBrowserView {
+namespace MELSALIO.RSS.Forms {
+public sealed class ViewArticle : UserControl, ILocalizeWindow {
     private System.ComponentModel.IContainer components;
     private ToolStrip toolRoot;
     private ToolStripButton mnuBack;
@@ -20,12 +24,10 @@ public sealed class BrowserControl : UserControl, IBrowserView {
     private EventHandler titleChanged;
     private EventHandler urlRequested;
 
-    private DocumentRenderer renderer;
     private string currentUrl = string.Empty;		// currently navigated url
 
-    public BrowserControl() {
+    public ViewArticle() {
         InitializeComponent();
-        renderer = new DocumentRenderer(browser);
         browser.ScriptErrorsSuppressed = true;
         browser.CanGoBackChanged += new EventHandler(OnCanGoBackChanged);
         browser.CanGoForwardChanged += new EventHandler(OnCanGoForwardChanged);
@@ -78,7 +80,7 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         toolRoot.TabIndex = 0;
         mnuBack.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
         mnuBack.Enabled = false;
-        mnuBack.Image = MediaResources.GetBitmapResource6();
+        mnuBack.Image = Resources_Reader.ItemPrevious;
         mnuBack.ImageTransparentColor = System.Drawing.Color.Magenta;
         mnuBack.Name = "mnuBack";
         mnuBack.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -87,7 +89,7 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         mnuBack.Click += new EventHandler(this.OnBackClick);
         mnuForward.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
         mnuForward.Enabled = false;
-        mnuForward.Image = MediaResources.GetBitmapResource5();
+        mnuForward.Image = Resources_Reader.ItemNext;
         mnuForward.ImageTransparentColor = System.Drawing.Color.Magenta;
         mnuForward.Name = "mnuForward";
         mnuForward.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -95,7 +97,7 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         mnuForward.Text = string.Empty;
         mnuForward.Click += new EventHandler(this.OnForwardClick);
         mnuStop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
-        mnuStop.Image = MediaResources.GetBitmapResource8();
+        mnuStop.Image = Resources_Reader.ItemStop;
         mnuStop.ImageTransparentColor = System.Drawing.Color.Magenta;
         mnuStop.Name = "mnuStop";
         mnuStop.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -103,7 +105,7 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         mnuStop.Text = string.Empty;
         mnuStop.Click += new EventHandler(this.OnStopClick);
         mnuRefresh.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
-        mnuRefresh.Image = MediaResources.GetBitmapResource7();
+        mnuRefresh.Image = Resources_Reader.ItemRefresh;
         mnuRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
         mnuRefresh.Name = "mnuRefresh";
         mnuRefresh.Overflow = System.Windows.Forms.ToolStripItemOverflow.Never;
@@ -153,51 +155,39 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         ResumeLayout(false);
     }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddStatusChanged(EventHandler handler) {
-        this.statusChanged += handler;
+    public event EventHandler StatusTextChanged {
+        add { this.statusChanged += value; }
+        remove { this.statusChanged -= value; }
     }
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveStatusChanged(EventHandler handler) {
-        this.statusChanged -= handler;
+    public event EventHandler TitleTextChanged {
+        add { this.titleChanged += value; }
+        remove { this.titleChanged -= value; }
     }
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddTitleChanged(EventHandler handler) {
-        this.titleChanged += handler;
-    }
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveTitleChanged(EventHandler handler) {
-        this.titleChanged -= handler;
-    }
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddUrlRequested(EventHandler handler) {
-        this.urlRequested += handler;
-    }
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveUrlRequested(EventHandler handler) {
-        this.urlRequested -= handler;
+    public event EventHandler NewWindowRequest {
+        add { this.urlRequested += value; }
+        remove { this.urlRequested -= value; }
     }
 
-    public string GetTitle() {
-        return browser.DocumentTitle;
+    public string TitleText {
+        get { return browser.DocumentTitle; }
     }
-    public string GetStatusText() {
-        return browser.StatusText;
+    public string StatusText {
+        get { return browser.StatusText; }
     }
 
-    public void ApplyLocalization() {
+    public void OnLocalize() {
         SuspendLayout();
         try {
-            ConfigManager cl = ConfigManager.Instance;
-            mnuBack.Text = cl.GetValueFromSelected("mnuBack", string.Empty);
-            mnuBack.ToolTipText = cl.GetValueFromSelected("mnuBackTip", "Go back");
-            mnuForward.Text = cl.GetValueFromSelected("mnuForward", string.Empty);
-            mnuForward.ToolTipText = cl.GetValueFromSelected("mnuForwardTip", "Go forward");
-            mnuStop.Text = cl.GetValueFromSelected("mnuStop", string.Empty);
-            mnuStop.ToolTipText = cl.GetValueFromSelected("mnuStopTip", "Stop loading page");
-            mnuRefresh.Text = cl.GetValueFromSelected("mnuRefresh", string.Empty);
-            mnuRefresh.ToolTipText = cl.GetValueFromSelected("mnuRefreshTip", "Reload page");
-            lblAddress.Text = cl.GetValueFromSelected("lblAddress", "Address:");
+            Localizer cl = Localizer.Main;
+            mnuBack.Text = cl.Get("Forms-Reader-Views-Article-Back-Title", string.Empty);
+            mnuBack.ToolTipText = cl.Get("Forms-Reader-Views-Article-Back-Tip", "Go back");
+            mnuForward.Text = cl.Get("Forms-Reader-Views-Article-Forward-Title", string.Empty);
+            mnuForward.ToolTipText = cl.Get("Forms-Reader-Views-Article-Forward-Tip", "Go forward");
+            mnuStop.Text = cl.Get("Forms-Reader-Views-Article-Stop-Title", string.Empty);
+            mnuStop.ToolTipText = cl.Get("Forms-Reader-Views-Article-Stop-Tip", "Stop loading page");
+            mnuRefresh.Text = cl.Get("Forms-Reader-Views-Article-Refresh-Title", string.Empty);
+            mnuRefresh.ToolTipText = cl.Get("Forms-Reader-Views-Article-Refresh-Tip", "Reload page");
+            lblAddress.Text = cl.Get("Forms-Reader-Views-Article-Address", "Address:");
         } catch(Exception) {
         }
         ResizeAddressBox();
@@ -285,17 +275,17 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         }
     }
 
-    /// <summary> Navigate to the given record </summary>
-    public bool Navigate(ConfigRecord record) {
+    /// <summary> Navigate to the given message's link </summary>
+    public bool FromFeedItem(Item record) {
         if(record == null)
             return false;
-        currentUrl = record.aaw();
+        currentUrl = record.Link;
         txtAddress.Text = currentUrl;
         browser.Navigate(currentUrl);
         return true;
     }
     /// <summary> Navigate to the specified url </summary>
-    public bool Navigate(string url) {
+    public bool FromWebPage(string url) {
         if(url == null || url.Length < 1)
             return false;
         currentUrl = url;
@@ -304,7 +294,7 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         return true;
     }
     /// <summary> Show the specified html </summary>
-    public bool ShowHtml(string html) {
+    public bool FromHtmlText(string html) {
         if(html == null || html.Length < 1)
             return false;
         currentUrl = string.Empty;
@@ -320,4 +310,5 @@ public sealed class BrowserControl : UserControl, IBrowserView {
         } catch(Exception) {
         }
     }
+}
 }

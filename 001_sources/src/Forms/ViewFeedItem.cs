@@ -2,9 +2,12 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using MELSALIO.RSS.Classes.IO;
+using MELSALIO.RSS.Classes.Localization;
+using MELSALIO.RSS.Forms.Handlers;
 
-
-public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowserView {
+namespace MELSALIO.RSS.Forms {
+public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWindow {
 	// Bookkeeping
 	private System.ComponentModel.IContainer components;
 	// Gui Variables
@@ -13,16 +16,14 @@ public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowser
 	private SummaryStrip summaryStrip;
 	private System.Windows.Forms.Label separatorLabel;
 	// State variables
-	private LinkClickedHandler linkClicked;
+	private OpenWebPageHandler linkClicked;
 	private System.EventHandler contentChanged;
-	private ConfigRecord currentRecord; // Current article
+	private Item currentRecord; // Current article
 	private HtmlRenderer htmlRenderer = new HtmlRenderer();
-	private DocumentRenderer documentRenderer; // Browsing helper
 
     // Constructor and destructors
-	public BrowserControl2(){
+	public ViewFeedItem(){
 		InitializeComponent();
-		documentRenderer = new DocumentRenderer(webBrowser);
 		webBrowser.ScriptErrorsSuppressed = true;
 		webBrowser.NewWindow += new System.ComponentModel.CancelEventHandler(OnNewWindow);
         webBrowser.StatusTextChanged += new System.EventHandler(OnStatusTextChanged);
@@ -91,28 +92,20 @@ public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowser
 		this.ResumeLayout(false);
 	}
 
-	// Implementing IBrowserView
-	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void AddLinkClickedHandler(LinkClickedHandler handler) {
-		linkClicked += handler;
+	// Events and status
+	public event OpenWebPageHandler OpenWebPage {
+		add { linkClicked += value; }
+		remove { linkClicked -= value; }
 	}
-	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void RemoveLinkClickedHandler(LinkClickedHandler handler) {
-		linkClicked -= handler;
-	}
-	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void AddContentChangedHandler(System.EventHandler handler) {
-		contentChanged += handler;
-	}
-	[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void RemoveContentChangedHandler(System.EventHandler handler) {
-		contentChanged -= handler;
+	public event System.EventHandler StatusTextChanged {
+		add { contentChanged += value; }
+		remove { contentChanged -= value; }
 	}
 
-	public string GetStatusText() {
-		return webBrowser.StatusText;
+	public string StatusText {
+		get { return webBrowser.StatusText; }
 	}
-	public void ResetAddressBar() {
+	public void OnLocalize() {
 		summaryStrip.RefreshLocalizedText();
 	}
 
@@ -137,7 +130,7 @@ public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowser
 	}
 
 	// Functions
-	public bool LoadContent(ConfigRecord record) {
+	public bool FromFeedItem(Item record) {
 		if(record == null) {
 			summaryStrip.BindItem(record);
 			webBrowser.DocumentText = string.Empty;
@@ -151,7 +144,7 @@ public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowser
 			return false;
 		}
 		// Browse or re-format it
-		string html = htmlRenderer.hw(record);
+		string html = htmlRenderer.Render(record);
 		if(html == null || html.Length < 1) {
 			webBrowser.DocumentText = string.Empty;
 			return false;
@@ -160,4 +153,5 @@ public sealed class BrowserControl2 : System.Windows.Forms.UserControl, IBrowser
 		webBrowser.DocumentText = html;
 		return true;
 	}
+}
 }
