@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -41,22 +40,11 @@ namespace RssTools.Tests
 			return oFeed;
 		}
 
-		private static bool WaitFor(Func<bool> oDone)
-		{
-			Stopwatch oWatch = Stopwatch.StartNew();
-			while (!oDone() && oWatch.Elapsed.TotalSeconds < 20)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(20);
-			}
-			return oDone();
-		}
-
 		private void Fetch(Feed oFeed)
 		{
 			DateTime oBefore = oFeed.Update.GetTimestamp();
 			m_oManager.RootFolder.Feeds.Insert(0, oFeed);
-			Assert.True(WaitFor(() => oFeed.Update.GetTimestamp() != oBefore));
+			Assert.True(Ui.WaitFor(() => oFeed.Update.GetTimestamp() != oBefore));
 		}
 
 		private static string[] SavedTitles(Feed oFeed)
@@ -136,10 +124,10 @@ namespace RssTools.Tests
 
 			m_oServer.Put("/flaky", null);
 			m_oManager.RootFolder.Feeds.Insert(0, oFeed);
-			Assert.True(WaitFor(() => m_oManager.RootFolder.Feeds.Count == 0 && !oFeed.Update.IsMarked()));
+			Assert.True(Ui.WaitFor(() => m_oManager.RootFolder.Feeds.Count == 0 && !oFeed.Update.IsMarked()));
 			Feed oBadAddress = AddFeed("no address", UpdateInfo.Types.Never);
 			m_oManager.RootFolder.Feeds.Insert(0, oBadAddress);
-			Assert.True(WaitFor(() => m_oManager.RootFolder.Feeds.Count == 0));
+			Assert.True(Ui.WaitFor(() => m_oManager.RootFolder.Feeds.Count == 0));
 
 			Assert.Equal(oUpdated, oFeed.Update.GetTimestamp());
 			Assert.False(oBadAddress.Update.IsMarked());
@@ -160,7 +148,7 @@ namespace RssTools.Tests
 			Feed oRecent = AddFeed(m_oServer.Address + "timed", UpdateInfo.Types.Hour1);
 			oRecent.Update.SetTimestamp(DateTime.Now);
 
-			Assert.True(WaitFor(() => oTimed.UnreadCount == 1 && oDefault.UnreadCount == 1));
+			Assert.True(Ui.WaitFor(() => oTimed.UnreadCount == 1 && oDefault.UnreadCount == 1));
 			Assert.Equal(0, oNever.UnreadCount);
 			Assert.Equal(0, oRecent.UnreadCount);
 

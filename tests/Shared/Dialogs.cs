@@ -20,7 +20,8 @@ namespace RssTools.Tests
 
 		public static ToolStripMenuItem Menu(Form oForm, params string[] arrNames)
 		{
-			ToolStripItem oItem = oForm.MainMenuStrip.Items[arrNames[0]];
+			MenuStrip oMenu = oForm.MainMenuStrip ?? oForm.Controls.OfType<MenuStrip>().Single();
+			ToolStripItem oItem = oMenu.Items[arrNames[0]];
 			foreach (string strName in arrNames.Skip(1))
 				oItem = ((ToolStripMenuItem)oItem).DropDownItems[strName];
 			return (ToolStripMenuItem)oItem;
@@ -33,20 +34,33 @@ namespace RssTools.Tests
 		public static string Answer(Action oClick, Action<Form> oAnswer)
 		{
 			string strAnswered = null;
+			Form[] arrBefore = Application.OpenForms.Cast<Form>().ToArray();
 			Timer oTimer = new Timer();
 			oTimer.Interval = 50;
 			oTimer.Tick += delegate
 			{
-				Form oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+				Form oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !arrBefore.Contains(f));
 				if (oDialog == null) return;
 				oTimer.Stop();
 				strAnswered = oDialog.GetType().Name;
 				oAnswer(oDialog);
 			};
 			oTimer.Start();
-			oClick();
-			oTimer.Dispose();
+			try { oClick(); }
+			finally { oTimer.Dispose(); }
 			return strAnswered;
+		}
+
+		/// <summary>Lets the program run (timers, downloads) until oDone holds, for 20 seconds at most.</summary>
+		public static bool WaitFor(Func<bool> oDone)
+		{
+			System.Diagnostics.Stopwatch oWatch = System.Diagnostics.Stopwatch.StartNew();
+			while (!oDone() && oWatch.Elapsed.TotalSeconds < 20)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			return oDone();
 		}
 
 		/// <summary>Clicks the button of a dialog (a message box too) that carries the given text.</summary>

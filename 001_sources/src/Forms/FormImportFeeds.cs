@@ -2,8 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using MELSALIO.RSS.Classes.Import;
+using MELSALIO.RSS.Classes.Localization;
 
-public sealed class SelectionDialog : Form, IBrowserView
+namespace MELSALIO.RSS.Forms
+{
+public sealed class FormImportFeeds : Form, ILocalizeWindow
 {
  private IContainer components;
  private TreeView treeView;
@@ -12,29 +16,24 @@ public sealed class SelectionDialog : Form, IBrowserView
  private Button okButton;
  private ImageList imageList;
  private string selection = string.Empty;
- private bool useEnglish = true;
  private bool updatingChecks;
 
  // Methods
- public SelectionDialog()
+ public FormImportFeeds()
  {
   this.InitializeComponent();
  }
 
- public string Selection()
+ public string OpmlString
  {
-  return this.selection;
- }
-
- public bool UseEnglish()
- {
-  return this.useEnglish;
+  get { return this.selection; }
+  set { this.selection = value; }
  }
 
  private void InitializeComponent()
  {
   this.components = new Container();
-  ComponentResourceManager resources = new ComponentResourceManager(typeof(SelectionDialog));
+  ComponentResourceManager resources = new ComponentResourceManager(typeof(FormImportFeeds));
   this.treeView = new TreeView();
   this.imageList = new ImageList(this.components);
   this.label = new Label();
@@ -49,36 +48,36 @@ public sealed class SelectionDialog : Form, IBrowserView
   this.treeView.ImageList = this.imageList;
   this.treeView.Indent = 0x13;
   this.treeView.Location = new Point(12, 0x19);
-  this.treeView.Name = StringDecoder.DecodeString(-1458498224);
+  this.treeView.Name = "treeView";
   this.treeView.SelectedImageIndex = 0;
   this.treeView.Size = new Size(0x127, 0xe0);
   this.treeView.TabIndex = 1;
   this.treeView.BeforeCheck += new TreeViewCancelEventHandler(this.treeView_BeforeCheck);
-  this.imageList.ImageStream = (ImageListStreamer) resources.GetObject(StringDecoder.DecodeString(-1458498240));
+  this.imageList.ImageStream = (ImageListStreamer) resources.GetObject("imageList.ImageStream");
   this.imageList.TransparentColor = Color.Fuchsia;
-  this.imageList.Images.SetKeyName(0, StringDecoder.DecodeString(-1458498203));
-  this.imageList.Images.SetKeyName(1, StringDecoder.DecodeString(-1458498299));
-  this.imageList.Images.SetKeyName(2, StringDecoder.DecodeString(-1458498243));
+  this.imageList.Images.SetKeyName(0, "Opml.png");
+  this.imageList.Images.SetKeyName(1, "Folder.png");
+  this.imageList.Images.SetKeyName(2, "Feed.png");
   this.label.AutoSize = true;
   this.label.Location = new Point(12, 9);
-  this.label.Name = StringDecoder.DecodeString(-1458498264);
+  this.label.Name = "label";
   this.label.Size = new Size(0x6b, 13);
   this.label.TabIndex = 0;
-  this.label.Text = StringDecoder.DecodeString(-1458498088);
+  this.label.Text = "Select feeds to import:";
   this.cancelButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
   this.cancelButton.Location = new Point(0xe8, 0x101);
-  this.cancelButton.Name = StringDecoder.DecodeString(-1458502944);
+  this.cancelButton.Name = "cancelButton";
   this.cancelButton.Size = new Size(0x4b, 0x17);
   this.cancelButton.TabIndex = 4;
-  this.cancelButton.Text = StringDecoder.DecodeString(-1458503009);
+  this.cancelButton.Text = "Cancel";
   this.cancelButton.UseVisualStyleBackColor = true;
   this.cancelButton.Click += new EventHandler(this.cancelButton_Click);
   this.okButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
   this.okButton.Location = new Point(0x97, 0x101);
-  this.okButton.Name = StringDecoder.DecodeString(-1458502968);
+  this.okButton.Name = "okButton";
   this.okButton.Size = new Size(0x4b, 0x17);
   this.okButton.TabIndex = 3;
-  this.okButton.Text = StringDecoder.DecodeString(-1458502917);
+  this.okButton.Text = "OK";
   this.okButton.UseVisualStyleBackColor = true;
   this.okButton.Click += new EventHandler(this.okButton_Click);
   base.AutoScaleDimensions = new SizeF(6f, 13f);
@@ -91,12 +90,12 @@ public sealed class SelectionDialog : Form, IBrowserView
   base.FormBorderStyle = FormBorderStyle.FixedDialog;
   base.MaximizeBox = false;
   base.MinimizeBox = false;
-  base.Name = StringDecoder.DecodeString(-1458498054);
+  base.Name = "FormImportFeeds";
   base.ShowIcon = false;
   base.ShowInTaskbar = false;
   base.SizeGripStyle = SizeGripStyle.Hide;
   base.StartPosition = FormStartPosition.CenterParent;
-  this.Text = StringDecoder.DecodeString(-1458498156);
+  this.Text = "Import Feeds";
   base.ResumeLayout(false);
   base.PerformLayout();
  }
@@ -114,43 +113,23 @@ public sealed class SelectionDialog : Form, IBrowserView
  {
   base.OnLoad(e);
   this.LoadTree();
-  this.ApplyLocalization();
+  this.OnLocalize();
  }
 
- public void ApplyLocalization()
+ public void OnLocalize()
  {
   base.SuspendLayout();
   try
   {
-   if (this.useEnglish)
-   {
-    this.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498173), StringDecoder.DecodeString(-1458498156));
-    this.label.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498136), StringDecoder.DecodeString(-1458498088));
-    this.okButton.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498448), StringDecoder.DecodeString(-1458502917));
-    this.cancelButton.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498534), StringDecoder.DecodeString(-1458503009));
-   }
-   else
-   {
-    this.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498528), StringDecoder.DecodeString(-1458498359));
-    this.label.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498332), StringDecoder.DecodeString(-1458498420));
-    this.okButton.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458498386), StringDecoder.DecodeString(-1458502917));
-    this.cancelButton.Text = ConfigManager.Instance.GetValueFromSelected(StringDecoder.DecodeString(-1458497720), StringDecoder.DecodeString(-1458503009));
-   }
+   this.Text = Localizer.Main.Get("Forms-Reader-Import-Title", "Import Feeds");
+   this.label.Text = Localizer.Main.Get("Forms-Reader-Import-Label", "Select feeds to import:");
+   this.okButton.Text = Localizer.Main.Get("Forms-Reader-Import-OK", "OK");
+   this.cancelButton.Text = Localizer.Main.Get("Forms-Reader-Import-Cancel", "Cancel");
   }
   catch
   {
   }
   base.ResumeLayout();
- }
-
- public void SetSelection(string selection)
- {
-  this.selection = selection;
- }
-
- public void SetUseEnglish(bool useEnglish)
- {
-  this.useEnglish = useEnglish;
  }
 
  private void treeView_BeforeCheck(object obj, TreeViewCancelEventArgs e)
@@ -193,8 +172,8 @@ public sealed class SelectionDialog : Form, IBrowserView
   this.treeView.Nodes.Clear();
   try
   {
-   BookmarkReader.Folder filter = new BookmarkReader.Folder();
-   if (filter.Parse(this.selection))
+   OPML.OpmlFolder filter = new OPML.OpmlFolder();
+   if (filter.FromOpmlString(this.selection))
    {
     this.AddNodes(filter, this.treeView.Nodes);
     if (this.treeView.Nodes.Count > 0)
@@ -218,25 +197,25 @@ public sealed class SelectionDialog : Form, IBrowserView
   }
  }
 
- private void AddNodes(BookmarkReader.Folder filter, TreeNodeCollection nodes)
+ private void AddNodes(OPML.OpmlFolder filter, TreeNodeCollection nodes)
  {
   int index = 0;
-  while (index < filter.SubFolders.Count)
+  while (index < filter.Folders.Count)
   {
-   TreeNode node = new TreeNode(filter.SubFolders[index].Title);
+   TreeNode node = new TreeNode(filter.Folders[index].Title);
    node.ImageIndex = node.SelectedImageIndex = 1;
    node.Checked = true;
-   node.Tag = filter.SubFolders[index];
-   this.AddNodes(filter.SubFolders[index], node.Nodes);
+   node.Tag = filter.Folders[index];
+   this.AddNodes(filter.Folders[index], node.Nodes);
    nodes.Add(node);
    index++;
   }
   int num2 = 0;
-  while (num2 < filter.Links.Count)
+  while (num2 < filter.Items.Count)
   {
-   TreeNode node2 = new TreeNode(filter.Links[num2].Title);
+   TreeNode node2 = new TreeNode(filter.Items[num2].Title);
    node2.ImageIndex = node2.SelectedImageIndex = 2;
-   node2.Tag = filter.Links[num2];
+   node2.Tag = filter.Items[num2];
    node2.Checked = true;
    nodes.Add(node2);
    num2++;
@@ -252,12 +231,12 @@ public sealed class SelectionDialog : Form, IBrowserView
  private void SaveSelection()
  {
   this.selection = string.Empty;
-  BookmarkReader.Folder filter = new BookmarkReader.Folder();
+  OPML.OpmlFolder filter = new OPML.OpmlFolder();
   foreach (TreeNode node in this.treeView.Nodes)
   {
    this.CollectChecked(node, filter);
   }
-  this.selection = filter.Serialize();
+  this.selection = filter.ToOpmlString();
  }
 
  private void SetCheckedRecursive(TreeNode node, bool cheked)
@@ -271,25 +250,26 @@ public sealed class SelectionDialog : Form, IBrowserView
   }
  }
 
- private void CollectChecked(TreeNode node, BookmarkReader.Folder filter)
+ private void CollectChecked(TreeNode node, OPML.OpmlFolder filter)
  {
   if (node.Checked && (node.Tag != null))
   {
-   if (node.Tag.GetType() == typeof(BookmarkReader.Folder))
+   if (node.Tag.GetType() == typeof(OPML.OpmlFolder))
    {
-    BookmarkReader.Folder region = new BookmarkReader.Folder();
-    BookmarkReader.Folder tag = node.Tag as BookmarkReader.Folder;
+    OPML.OpmlFolder region = new OPML.OpmlFolder();
+    OPML.OpmlFolder tag = node.Tag as OPML.OpmlFolder;
     region.Title = tag.Title;
-    filter.SubFolders.Add(region);
+    filter.Folders.Add(region);
     foreach (TreeNode node2 in node.Nodes)
     {
      this.CollectChecked(node2, region);
     }
    }
-   else if (node.Tag.GetType() == typeof(BookmarkReader.Link))
+   else if (node.Tag.GetType() == typeof(OPML.OpmlItem))
    {
-    filter.Links.Add(node.Tag as BookmarkReader.Link);
+    filter.Items.Add(node.Tag as OPML.OpmlItem);
    }
   }
  }
+}
 }

@@ -12,6 +12,11 @@ namespace MELSALIO.RSS.Forms
 	{
 		private Item m_oItem = null;
 
+		public SummaryStrip()
+		{
+			this.UseMnemonic = false;
+		}
+
 		public bool BindItem(Item oItem)
 		{
 			m_oItem = oItem;
