@@ -215,6 +215,7 @@ namespace RssTools.Tests
 				Assert.Equal(m_oServer.Address + "news", Ui.Find<TextBox>(f, "textBoxAddress").Text);
 				Ui.Find<TextBox>(f, "textBoxName").Text = "Changed";
 				Ui.Find<ComboBox>(f, "comboBoxRefresh").SelectedIndex = 5;
+				Assert.Equal("FormOptionsReader", Ui.Answer(() => Ui.Press(f, "Change Default Values..."), o => Ui.Press(o, "Close")));
 				Ui.Press(f, "OK");
 			});
 

@@ -45,7 +45,7 @@ namespace MELSALIO.RSS.Classes.Web
 		#region Methods
 		private void Timer_Tick(object sender, EventArgs e)
 		{
-			m_oPool.Resize(Math.Max(1, Options.Main.AutoUpdateConnections));
+			m_oPool.Resize(Options.Main.AutoUpdateConnections);
 
 			// Feeds asked for now
 			while(m_oRootFolder.Feeds.Count > 0)
