@@ -81,10 +81,7 @@ namespace MELSALIO.RSS.Forms
 				return;
 
 			Feed oFeed = new Feed();
-			oFeed.Title = oForm.FeedTitle;
-			oFeed.Url = oForm.FeedUrl;
-			oFeed.Update.Type = oForm.FeedUpdateType;
-			oFeed.KeepMessages = oForm.FeedHistory;
+			StoreFeed(oForm, oFeed);
 			oFeed.LoadContent();
 			GetSelectedFolder().Feeds.Add(oFeed);
 
@@ -154,10 +151,7 @@ namespace MELSALIO.RSS.Forms
 				return;
 
 			bool bNewUrl = (oFeed.Url != oForm.FeedUrl);
-			oFeed.Title = oForm.FeedTitle;
-			oFeed.Url = oForm.FeedUrl;
-			oFeed.Update.Type = oForm.FeedUpdateType;
-			oFeed.KeepMessages = oForm.FeedHistory;
+			StoreFeed(oForm, oFeed);
 
 			this.RefreshStyle();
 			this.OnRequestUpdateStructure();
@@ -215,6 +209,14 @@ namespace MELSALIO.RSS.Forms
 		{
 			if (this.RequestUpdateStructure != null)
 				this.RequestUpdateStructure(true, null);
+		}
+
+		private static void StoreFeed(FormEditFeed oForm, Feed oFeed)
+		{
+			oFeed.Title = oForm.FeedTitle;
+			oFeed.Url = oForm.FeedUrl;
+			oFeed.Update.Type = oForm.FeedUpdateType;
+			oFeed.KeepMessages = oForm.FeedHistory;
 		}
 
 		private Folder GetSelectedFolder()
