@@ -235,6 +235,7 @@ namespace RssTools.Tests
 			FeedTool("toolStripButtonMarkAsUnread").PerformClick();
 			Assert.True(Ui.WaitFor(() => NodeOf("Local").Text == "Local (3)"));
 
+			Assert.Equal(FeedTool("toolStripTextBoxSearch").Width, ((ToolStripTextBox)FeedTool("toolStripTextBoxSearch")).TextBox.Width);
 			((ToolStripTextBox)FeedTool("toolStripTextBoxSearch")).Text = "cher";
 			Assert.True(Ui.WaitFor(() => MessageTitles.Length == 1));
 			Assert.Equal("Cherry", MessageTitles[0]);
@@ -261,6 +262,8 @@ namespace RssTools.Tests
 			Assert.Equal(new[] { "Local", "Apple" }, TabTexts);
 			Assert.Equal("Apple", Tabs.SelectedTab.Text);
 			Assert.True(Ui.WaitFor(() => !Messages.Items[2].Font.Bold));
+			ToolStripTextBox oAddress = (ToolStripTextBox)((Control)Tabs.SelectedTab.Tag).Controls.OfType<ToolStrip>().Single().Items["txtAddress"];
+			Assert.Equal(oAddress.Width, oAddress.TextBox.Width);
 
 			MethodInfo oNavigating = typeof(ViewFeedItem).GetMethod("OnNavigating", BindingFlags.NonPublic | BindingFlags.Instance);
 			oNavigating.Invoke(Ui.Find<ViewFeedItem>(m_oForm, "viewFeedItem1"), new object[] { null, new WebBrowserNavigatingEventArgs(new Uri("http://127.0.0.1/page"), "") });

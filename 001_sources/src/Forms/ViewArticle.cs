@@ -305,8 +305,10 @@ public sealed class ViewArticle : UserControl, ILocalizeWindow {
     private void ResizeAddressBox() {
         try {
             int width = toolRoot.Width - lblAddress.Bounds.Right - 4;
-            if(width > 0)
+            if(width > 0) {
                 txtAddress.Size = new System.Drawing.Size(width, txtAddress.Height);
+                txtAddress.TextBox.Width = width;
+            }
         } catch(Exception) {
         }
     }

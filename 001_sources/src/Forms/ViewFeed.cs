@@ -689,6 +689,7 @@ namespace MELSALIO.RSS.Forms
                 if (d > 0)
                 {
                     this.toolStripTextBoxSearch.Size = new System.Drawing.Size(d, this.toolStripTextBoxSearch.Height);
+                    this.toolStripTextBoxSearch.TextBox.Width = d;
                 }
             }
             catch {}
