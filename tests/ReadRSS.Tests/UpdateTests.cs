@@ -115,21 +115,20 @@ namespace RssTools.Tests
 		}
 
 		[Fact]
-		public void AFailedDownloadLeavesTheMessagesAsTheyWere()
+		public void AFailedDownloadLeavesTheMessagesAsTheyWereAndWaitsForTheInterval()
 		{
 			m_oServer.Put("/flaky", FeedServer.Rss("One"));
-			Feed oFeed = AddFeed(m_oServer.Address + "flaky", UpdateInfo.Types.Never);
+			Feed oFeed = AddFeed(m_oServer.Address + "flaky", UpdateInfo.Types.Minutes5);
 			Fetch(oFeed);
-			DateTime oUpdated = oFeed.Update.GetTimestamp();
 
 			m_oServer.Put("/flaky", null);
-			m_oManager.RootFolder.Feeds.Insert(0, oFeed);
-			Assert.True(Ui.WaitFor(() => m_oManager.RootFolder.Feeds.Count == 0 && !oFeed.Update.IsMarked()));
-			Feed oBadAddress = AddFeed("no address", UpdateInfo.Types.Never);
-			m_oManager.RootFolder.Feeds.Insert(0, oBadAddress);
-			Assert.True(Ui.WaitFor(() => m_oManager.RootFolder.Feeds.Count == 0));
+			Options.Main.AutoUpdateFeeds = true;
+			DateTime oDue = DateTime.Now.AddMinutes(-6);
+			oFeed.Update.SetTimestamp(oDue);
+			Feed oBadAddress = AddFeed("no address", UpdateInfo.Types.Minutes5);
+			Assert.True(Ui.WaitFor(() => oFeed.Update.GetTimestamp() > oDue && oBadAddress.Update.GetTimestamp() > oDue));
 
-			Assert.Equal(oUpdated, oFeed.Update.GetTimestamp());
+			Assert.False(oFeed.Update.IsMarked());
 			Assert.False(oBadAddress.Update.IsMarked());
 			Assert.Equal(new[] { "One" }, SavedTitles(oFeed));
 		}

@@ -68,6 +68,7 @@ public sealed class DownloadWorker
         }
         catch
         {
+            _current.Update.SetTimestamp(DateTime.Now);
             _current.Update.SetMarked(false);
             _current = null;
         }
@@ -82,6 +83,7 @@ public sealed class DownloadWorker
 
         if (e.Error != null || e.Cancelled)
         {
+            _current.Update.SetTimestamp(DateTime.Now);
             _current.Update.SetMarked(false);
 
             if (null != _completed)
