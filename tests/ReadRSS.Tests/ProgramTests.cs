@@ -134,6 +134,9 @@ namespace RssTools.Tests
 			OpenLocalFeed();
 			SelectMessage(0);
 			FeedTool("toolStripButtonMarkAsRead").PerformClick();
+			const string c_strTitle = "Bob's \"Quoted\" & <Feed>";
+			((Feed)NodeOf("Local").Tag).Title = c_strTitle;
+			((Folder)NodeOf("Message Folders").Tag).Folders.Add(new Folder { Title = "A \"Folder\"" });
 			File.WriteAllText(Path.Combine(Feed.GetFolderPath(), "old.temp"), "");
 			File.WriteAllText(Path.Combine(Feed.GetFolderPath(), "orphan"), "");
 
@@ -141,7 +144,8 @@ namespace RssTools.Tests
 
 			Assert.Equal(new[] { "local" }, Directory.GetFiles(Feed.GetFolderPath()).Select(Path.GetFileName));
 			Start(Options.Main.GetOptions("Feeds").XmlNode.InnerXml);
-			Assert.Equal("Local (2)", NodeOf("Local").Text);
+			Assert.Equal(c_strTitle + " (2)", NodeOf(c_strTitle).Text);
+			Assert.NotNull(NodeOf("A \"Folder\""));
 		}
 
 		[Fact]

@@ -33,8 +33,8 @@ namespace MELSALIO.RSS.Classes.Import
 
             public string ToXmlString()
             {
-                return "<outline title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(this.Title) +
-                    "\" xmlUrl=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(this.Url) + "\" type=\"rss\" />";
+                return "<outline title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(this.Title).Replace("\"", "&quot;") +
+                    "\" xmlUrl=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(this.Url).Replace("\"", "&quot;") + "\" type=\"rss\" />";
             }
 
             public string ToOpmlString()
@@ -131,7 +131,7 @@ namespace MELSALIO.RSS.Classes.Import
 
                 string str = "";
                 if (this.Title.Length > 0)
-                    str += "<outline title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(this.Title) + "\">";
+                    str += "<outline title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(this.Title).Replace("\"", "&quot;") + "\">";
                 
                 for (int i = 0; i < this.Folders.Count; i++)
                     str += this.Folders[i].ToXmlString();

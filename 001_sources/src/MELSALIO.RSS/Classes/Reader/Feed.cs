@@ -148,13 +148,13 @@ namespace MELSALIO.RSS.Classes.Reader
 			strData += "<feed";
 			strData += " type=\"" + ((int)m_eType).ToString(NumberFormatInfo.InvariantInfo) + "\"";
 			if(m_strTitle.Length > 0)
-				strData += " title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strTitle) + "\"";
+				strData += " title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strTitle).Replace("\"", "&quot;") + "\"";
 			if(m_strUrl.Length > 0)
-				strData += " url=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strUrl) + "\"";
+				strData += " url=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strUrl).Replace("\"", "&quot;") + "\"";
 			if(m_strDescription.Length > 0)
-				strData += " description=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strDescription) + "\"";
+				strData += " description=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strDescription).Replace("\"", "&quot;") + "\"";
 			if(m_strKey.Length > 0)
-				strData += " key=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strKey) + "\"";
+				strData += " key=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strKey).Replace("\"", "&quot;") + "\"";
 			if(m_nKeepMessages != Feed.c_nKeepDefault)
 				strData += " history=\"" + m_nKeepMessages.ToString(NumberFormatInfo.InvariantInfo) + "\"";
 			strData += " " + m_oUpdateInfo.ToXmlString();

@@ -119,7 +119,7 @@ namespace MELSALIO.RSS.Classes.Reader
 			string strData = "";
 
 			strData += "<folder";
-			strData += " title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strTitle) + "\"";
+			strData += " title=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(m_strTitle).Replace("\"", "&quot;") + "\"";
 			strData += " expanded=\"" + (m_bExpanded ? "1" : "0") + "\"";
 			strData += ">";
 			
