@@ -78,6 +78,7 @@ namespace RssTools.Tests
 			Assert.Equal(new[] { "Four" }, SavedTitles(oRdf));
 			Assert.Equal("Local news", oRss.Title);
 			Assert.Equal("Atom news", oAtom.Title);
+			Assert.Equal("RDF news", oRdf.Title);
 			Assert.Equal(2, oRss.UnreadCount);
 			Assert.False(File.Exists(oRss.GetFilePathTemp()));
 		}

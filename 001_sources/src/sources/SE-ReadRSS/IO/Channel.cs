@@ -164,8 +164,8 @@ namespace MELSALIO.RSS.Classes.IO
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
 					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "title") {
-						m_strTitle = Reader.GetNodeText(oNode.ChildNodes[i]);
+					if(strRecivedNode == "channel") {
+						m_strTitle = Reader.GetNodeText(oNode.ChildNodes[i], "title", m_strTitle);
 					}
 					else if(strRecivedNode == "item") {
 						if(oItem.FromXmlNode(oNode.ChildNodes[i])) {
