@@ -354,7 +354,13 @@ namespace RssTools.Tests
 		{
 			Start(LocalFeeds);
 
-			Assert.Equal("FormAbout", Ui.Answer(() => Click("menuHelp", "menuHelpAbout"), f => f.Close()));
+			string strAbout = null;
+			Assert.Equal("FormAbout", Ui.Answer(() => Click("menuHelp", "menuHelpAbout"), f =>
+			{
+				strAbout = Ui.Find<Label>(f, "labelProduct").Text + "\n" + Ui.Find<Label>(f, "labelAbout").Text;
+				f.Close();
+			}));
+			Assert.StartsWith("MELSALIO-RssTools\nVersion 1.3.1\r\n", strAbout);
 
 			ToolStrip oMain = Ui.Find<ToolStrip>(m_oForm, "toolStripMain");
 			oMain.Items["toolStripButtonCollapseTree"].PerformClick();

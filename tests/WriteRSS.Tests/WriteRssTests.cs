@@ -249,8 +249,14 @@ namespace RssTools.Tests
 		public void AboutOpens()
 		{
 			Start();
-			string strDialog = Ui.Answer(() => Click("mwnuHelp", "menuHelpAbout"), f => f.Close());
+			string strAbout = null;
+			string strDialog = Ui.Answer(() => Click("mwnuHelp", "menuHelpAbout"), f =>
+			{
+				strAbout = Ui.Find<Label>(f, "labelProduct").Text + "\n" + Ui.Find<Label>(f, "labelAbout").Text;
+				f.Close();
+			});
 			Assert.Equal("FormAbout", strDialog);
+			Assert.StartsWith("MELSALIO-RssTools\nVersion 1.3.1\r\n", strAbout);
 		}
 
 		[Fact]
