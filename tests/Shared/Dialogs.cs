@@ -28,22 +28,24 @@ namespace RssTools.Tests
 		}
 
 		/// <summary>
-		/// Runs oClick; the first modal form that opens meanwhile is handed to oAnswer.
-		/// Returns the type name of that form, or null when none opened.
+		/// Runs oClick; the modal forms that open meanwhile are handed to arrAnswers in turn, one each.
+		/// Returns the type name of the first, or null when none opened.
 		/// </summary>
-		public static string Answer(Action oClick, Action<Form> oAnswer)
+		public static string Answer(Action oClick, params Action<Form>[] arrAnswers)
 		{
 			string strAnswered = null;
-			Form[] arrBefore = Application.OpenForms.Cast<Form>().ToArray();
+			var lstSeen = Application.OpenForms.Cast<Form>().ToList();
+			int nAnswered = 0;
 			Timer oTimer = new Timer();
 			oTimer.Interval = 50;
 			oTimer.Tick += delegate
 			{
-				Form oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !arrBefore.Contains(f));
+				Form oDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !lstSeen.Contains(f));
 				if (oDialog == null) return;
-				oTimer.Stop();
-				strAnswered = oDialog.GetType().Name;
-				oAnswer(oDialog);
+				lstSeen.Add(oDialog);
+				if (++nAnswered == arrAnswers.Length) oTimer.Stop();
+				strAnswered = strAnswered ?? oDialog.GetType().Name;
+				arrAnswers[nAnswered - 1](oDialog);
 			};
 			oTimer.Start();
 			try { oClick(); }

@@ -190,17 +190,30 @@ namespace RssTools.Tests
 
 			ToolStripMenuItem oRecent = Ui.Menu(m_oForm, "menuFile", "menuFileOpenRecent");
 			Assert.Single(oRecent.DropDownItems);
+			Options.Main.AutoSave = true;
+			Structure.FileRSS.FilePath = PathOf("edited.xml");
+			Select(Tree.Nodes[0].Nodes[0]);
+			SetTitle("Edited");
 			oRecent.DropDownItems[0].PerformClick();
 
 			Assert.Equal("Saved message", Tree.Nodes[0].Nodes[0].Text);
 			Assert.Equal(PathOf("saved.xml"), Structure.FileRSS.FilePath);
+			Assert.Equal(new[] { "Edited" }, SavedItemTitles(PathOf("edited.xml")));
 		}
 
 		[Fact]
 		public void OpenAndSaveAsGoThroughTheFileDialogs()
 		{
 			File.WriteAllText(PathOf("in.xml"), "<rss version=\"2.0\"><channel><title>In</title><item><title>X</title></item></channel></rss>");
+			File.WriteAllText(PathOf("bad.xml"), "not xml");
 			Start();
+			Select(Tree.Nodes[0].Nodes[0]);
+			SetTitle("Unsaved");
+			Ui.Answer(() => Click("menuFile", "menuFileOpen"), f => Ui.Press(f, "Cancel"));
+			Assert.Equal("Unsaved", Structure.FileRSS.Channels[0].Values[3].Values.Get("title", ""));
+
+			Ui.Answer(() => Click("menuFile", "menuFileOpen"), f => Ui.ChooseFile(f, PathOf("bad.xml")), m => Ui.Press(m, "OK"));
+			Assert.Equal(Structure.FileRSS.Channels.Count, Tree.Nodes.Count);
 
 			Ui.Answer(() => Click("menuFile", "menuFileOpen"), f => Ui.ChooseFile(f, PathOf("in.xml")));
 			Assert.Equal("In", Tree.Nodes[0].Text);
@@ -274,19 +287,24 @@ namespace RssTools.Tests
 		[Fact]
 		public void ValuesSurviveEscapingAndCDataRoundTrip()
 		{
-			File.WriteAllText(PathOf("cdata.xml"), "<rss version=\"2.0\"><channel><title>T &amp; U</title>" +
-				"<item><title>Q</title><description><![CDATA[<p>x &amp; y</p>]]></description></item></channel></rss>");
+			File.WriteAllText(PathOf("cdata.xml"), "<rss version=\"2.0\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><channel><title>T &amp; U &amp;lt;</title>" +
+				"<item><title>Q</title><!-- note --><description><![CDATA[<p>x &amp; y</p>]]></description>" +
+				"<dc:creator>Ann</dc:creator><enclosure url=\"http://example.org/a.mp3\" length=\"1\" type=\"audio/mpeg\" /></item></channel></rss>");
 			MELSALIO.RSS.Classes.File oFile = new MELSALIO.RSS.Classes.File();
 			Assert.True(oFile.FromXmlFile(PathOf("cdata.xml")));
 			KeyValue oItem = oFile.Channels[0].Values[1];
-			Assert.Equal("T & U", oFile.Channels[0].Values.Get("title", ""));
-			Assert.Equal("<p>x & y</p>", oItem.Values.Get("description", ""));
+			Assert.Equal("T & U &lt;", oFile.Channels[0].Values.Get("title", ""));
+			Assert.Equal("<p>x &amp; y</p>", oItem.Values.Get("description", ""));
 
 			Assert.True(oFile.ToXmlFile(PathOf("again.xml")));
 			MELSALIO.RSS.Classes.File oAgain = new MELSALIO.RSS.Classes.File();
 			Assert.True(oAgain.FromXmlFile(PathOf("again.xml")));
-			Assert.Equal("<p>x & y</p>", oAgain.Channels[0].Values[1].Values.Get("description", ""));
-			Assert.Equal("T & U", oAgain.Channels[0].Values.Get("title", ""));
+			Assert.Equal("<p>x &amp; y</p>", oAgain.Channels[0].Values[1].Values.Get("description", ""));
+			Assert.Equal("T & U &lt;", oAgain.Channels[0].Values.Get("title", ""));
+			Assert.Equal("Ann", oAgain.Channels[0].Values[1].Values.Get("dc:creator", ""));
+			XmlDocument oSaved = new XmlDocument();
+			oSaved.Load(PathOf("again.xml"));
+			Assert.Equal("http://example.org/a.mp3", oSaved.SelectSingleNode("/rss/channel/item/enclosure/@url").Value);
 		}
 
 		[Fact]
@@ -309,6 +327,12 @@ namespace RssTools.Tests
 			Assert.True(Common.StringToDateTime("02 Jan 2008", out oParsed));
 			Assert.Equal(new DateTime(2008, 1, 2), oParsed);
 			Assert.True(Common.StringToDateTime("2008-01-02T01:22:33Z", out oParsed));
+			Assert.Equal(oDate, oParsed);
+			Assert.True(Common.StringToDateTime("Wed, 01 Jan 2008 22:22:33 -0300", out oParsed));
+			Assert.Equal(oDate, oParsed);
+			Assert.True(Common.StringToDateTime("Tue, 01 Jan 2008 20:22:33 EST", out oParsed));
+			Assert.Equal(oDate, oParsed);
+			Assert.True(Common.StringToDateTime("2008-01-02T04:22:33+03:00", out oParsed));
 			Assert.Equal(oDate, oParsed);
 			Assert.False(Common.StringToDateTime("garbage", out oParsed));
 		}

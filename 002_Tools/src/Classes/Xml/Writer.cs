@@ -34,6 +34,11 @@ namespace MELSALIO.RSS.Classes.Xml
             m_oSettings.Indent = true;
             m_oSettings.Encoding = Encoding.UTF8;
             m_oSettings.OmitXmlDeclaration = true;
+            if (m_oWriter != null)
+            {
+                m_oWriter.Close();
+            }
+            m_oBuilder.Length = 0;
             m_oWriter = XmlWriter.Create(m_oBuilder, m_oSettings);
         }
 

@@ -433,16 +433,20 @@ namespace MELSALIO.RSS.Forms
 			// 保存
 			this.SaveRSS();
 
-			// ファイルをクリア
-			this.m_oFileRSS.Clear();
-
 			// ダイアログボックスで開く
 			if (this.openFileDialog1.ShowDialog() != DialogResult.OK) { return; }
+
+			// ファイルをクリア
+			this.m_oFileRSS.Clear();
 
 			// Open
 			if (this.OpenRSS(this.openFileDialog1.FileName, false))
 			{	// 最近開いたファイルメニューに記録
 				this.RecentAdd(this.openFileDialog1.FileName);
+			}
+			else
+			{	// 読み込み失敗：クリアしたファイルを表示
+				this.viewStructureRSS.SetToControls();
 			}
 
 			return;
@@ -539,6 +543,9 @@ namespace MELSALIO.RSS.Forms
 
 			if (menu.Tag == null)                                     { return; }
 			if (menu.Tag.GetType() != typeof(string))                 { return; }
+
+			// 保存
+			this.SaveRSS();
 
 			// Open
 			this.OpenRSS( menu.Tag as string, false);

@@ -134,35 +134,35 @@ public sealed class AppUtils
 						}
 						else if (zone == "est")
 						{
-							outDT = outDT.AddHours(-5);
+							outDT = outDT.AddHours(5);
 						}
 						else if (zone == "edt")
 						{
-							outDT = outDT.AddHours(-4);
+							outDT = outDT.AddHours(4);
 						}
 						else if (zone == "cst")
 						{
-							outDT = outDT.AddHours(-6);
+							outDT = outDT.AddHours(6);
 						}
 						else if (zone == "cdt")
 						{
-							outDT = outDT.AddHours(-5);
+							outDT = outDT.AddHours(5);
 						}
 						else if (zone == "mst")
 						{
-							outDT = outDT.AddHours(-7);
+							outDT = outDT.AddHours(7);
 						}
 						else if (zone == "pst")
 						{
-							outDT = outDT.AddHours(-6);
+							outDT = outDT.AddHours(8);
 						}
 						else if (zone == "pdt")
 						{
-							outDT = outDT.AddHours(-8);
+							outDT = outDT.AddHours(7);
 						}
 						else if (zone == "mdt")
 						{
-							outDT = outDT.AddHours(-7);
+							outDT = outDT.AddHours(6);
 						}
 						else
 						{
@@ -191,7 +191,7 @@ public sealed class AppUtils
 									{
 										offsetMinutes = 0;
 									}
-									outDT = outDT.AddMinutes((double)(sign * (60 * offsetHours + offsetMinutes)));
+									outDT = outDT.AddMinutes((double)(-sign * (60 * offsetHours + offsetMinutes)));
 									flag = true;
 									return flag;
 								}
@@ -351,7 +351,7 @@ public sealed class AppUtils
 			outDT = new DateTime(year, month, day, hour, minute, second, 0, DateTimeKind.Utc);
 			if (offset != 0)
 			{
-				outDT = outDT.AddMinutes((double)offset);
+				outDT = outDT.AddMinutes((double)-offset);
 			}
 		}
 		catch

@@ -146,42 +146,42 @@ namespace MELSALIO.RSS.Classes
 							}
 						case "est":
 							{
-								oDateTime = oDateTime.AddHours(-5);
+								oDateTime = oDateTime.AddHours(+5);
 								break;
 							}
 						case "edt":
 							{
-								oDateTime = oDateTime.AddHours(-4);
+								oDateTime = oDateTime.AddHours(+4);
 								break;
 							}
 						case "cst":
 							{
-								oDateTime = oDateTime.AddHours(-6);
+								oDateTime = oDateTime.AddHours(+6);
 								break;
 							}
 						case "cdt":
 							{
-								oDateTime = oDateTime.AddHours(-5);
+								oDateTime = oDateTime.AddHours(+5);
 								break;
 							}
 						case "mst":
 							{
-								oDateTime = oDateTime.AddHours(-7);
+								oDateTime = oDateTime.AddHours(+7);
 								break;
 							}
 						case "mdt":
 							{
-								oDateTime = oDateTime.AddHours(-6);
+								oDateTime = oDateTime.AddHours(+6);
 								break;
 							}
 						case "pst":
 							{
-								oDateTime = oDateTime.AddHours(-8);
+								oDateTime = oDateTime.AddHours(+8);
 								break;
 							}
 						case "pdt":
 							{
-								oDateTime = oDateTime.AddHours(-7);
+								oDateTime = oDateTime.AddHours(+7);
 								break;
 							}
 						default:
@@ -211,7 +211,7 @@ namespace MELSALIO.RSS.Classes
 										nMinutes = 0;
 									}
 
-									oDateTime = oDateTime.AddMinutes(nSign * ((60 * nHours) + nMinutes));
+									oDateTime = oDateTime.AddMinutes(-nSign * ((60 * nHours) + nMinutes));
 								}
 								else
 								{
@@ -386,7 +386,7 @@ namespace MELSALIO.RSS.Classes
 				oDateTime = new DateTime(nYear, nMonth, nDay, nHour, nMinute, nSecond, DateTimeKind.Utc);
 				if (nTimeZoneOffset != 0)
 				{
-					oDateTime = oDateTime.AddMinutes(nTimeZoneOffset);
+					oDateTime = oDateTime.AddMinutes(-nTimeZoneOffset);
 				}
 			}
 			catch (Exception oEx)

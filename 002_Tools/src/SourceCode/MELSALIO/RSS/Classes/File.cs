@@ -28,6 +28,11 @@ namespace MELSALIO.RSS.Classes
 	    /// </summary>
 	    private KeyValuesChannels m_oChannels = new KeyValuesChannels();
 
+		/// <summary>
+		/// Namespace declarations of the rss root element, as written in XML
+		/// </summary>
+		private string m_strNamespaces = "";
+
 		#endregion
 
 		#region Public access methods
@@ -81,6 +86,7 @@ namespace MELSALIO.RSS.Classes
             m_sPath = "";
             m_bChanged = false;
             m_oChannels.Clear();
+            m_strNamespaces = "";
         }
         
 		#endregion
@@ -132,8 +138,16 @@ namespace MELSALIO.RSS.Classes
                     return false;
                 }
 
-                // Store path
+                // Store path and namespace declarations
                 m_sPath = strFilePath;
+                m_strNamespaces = "";
+                foreach (XmlAttribute oAttribute in oRootNode.Attributes)
+                {
+                    if (oAttribute.Name.StartsWith("xmlns"))
+                    {
+                        m_strNamespaces += " " + oAttribute.Name + "=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(oAttribute.Value).Replace("\"", "&quot;") + "\"";
+                    }
+                }
 
 				// Success
 				return true;
@@ -151,7 +165,7 @@ namespace MELSALIO.RSS.Classes
 		{
             // Create document with root
             string strDocument = @"<?xml version=""1.0"" encoding=""utf-8""?>";
-            strDocument += @"<rss version=""2.0"">";
+            strDocument += @"<rss version=""2.0""" + m_strNamespaces + ">";
 
             // Add RSS
             strDocument += m_oChannels.ToXmlString();

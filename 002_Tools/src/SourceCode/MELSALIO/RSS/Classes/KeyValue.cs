@@ -21,6 +21,11 @@ namespace MELSALIO.RSS.Classes
 		private string m_strValue = "";
 
 		/// <summary>
+		/// Key/value element attributes, as written in XML
+		/// </summary>
+		private string m_strAttributes = "";
+
+		/// <summary>
 		/// Child key/values collection
 		/// </summary>
 		private KeyValues m_oValues = new KeyValues();
@@ -101,8 +106,13 @@ namespace MELSALIO.RSS.Classes
 				// Reset object
 				m_oValues.Clear();
 
-				// Store node name and inner text
+				// Store node name, attributes and inner text
 				m_strName = oNode.Name;
+				m_strAttributes = "";
+				foreach (XmlAttribute oAttribute in oNode.Attributes)
+				{
+					m_strAttributes += " " + oAttribute.Name + "=\"" + MELSALIO.RSS.Classes.Xml.Common.NormalStringToXmlString(oAttribute.Value).Replace("\"", "&quot;") + "\"";
+				}
 				m_strValue = oNode.InnerText;
 				if (m_strValue == null)
 				{
@@ -115,7 +125,6 @@ namespace MELSALIO.RSS.Classes
 				{
 					// Read CDATA section and prevent from child data
 					m_strValue = (oNodeTextData.InnerText);
-                    m_strValue = MELSALIO.RSS.Classes.Xml.Common.XmlStringToNormalString(m_strValue);
 				}
 				else
 				{
@@ -131,9 +140,6 @@ namespace MELSALIO.RSS.Classes
                             m_oValues.Clear();
                         }
 					}
-
-					// Unencode XML
-					m_strValue = MELSALIO.RSS.Classes.Xml.Common.XmlStringToNormalString(m_strValue);
 				}
 
 				// Success
@@ -159,7 +165,7 @@ namespace MELSALIO.RSS.Classes
 
 			// Create XML string
 			string strXml = "";
-			strXml += ("<" + m_strName + ">");
+			strXml += ("<" + m_strName + m_strAttributes + ">");
 
 			// Add value?
 			if (m_strValue != null && m_strValue.Length > 0)
@@ -269,6 +275,12 @@ namespace MELSALIO.RSS.Classes
 
 				for (int i = 0; i < oNode.ChildNodes.Count; i++)
 				{
+                    // Only elements are key/values
+                    if (oNode.ChildNodes[i].NodeType != XmlNodeType.Element)
+                    {
+                        continue;
+                    }
+
                     // Create new element and try to read it from XML
                     KeyValue oKV = new KeyValue();
                     if (string.Compare(oNode.ChildNodes[i].Name, "item", true) == 0)

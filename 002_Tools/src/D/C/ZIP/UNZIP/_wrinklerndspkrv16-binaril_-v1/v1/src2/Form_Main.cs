@@ -725,15 +725,20 @@ public sealed class MainForm : Form, ILocalizable
 	{
 		// close current file
 		OnMenuClick_Close();
-		m_RSSData.Clear();
 
 		// get file
 		if (m_OpenFileDialog.ShowDialog() != DialogResult.OK) return;
+		m_RSSData.Clear();
 
 		// attempt to load file
 		if (OpenFile_LoadFile(m_OpenFileDialog.FileName, false))
 		{
 			AddFileToRecentOpenList(m_OpenFileDialog.FileName);
+		}
+		else
+		{
+			// show the cleared file
+			m_RSSFiles.Reload();
 		}
 
 		return;
@@ -825,6 +830,7 @@ public sealed class MainForm : Form, ILocalizable
 		if (sender.GetType() != typeof(ToolStripMenuItem)) return;
 		ToolStripMenuItem tsmi = sender as ToolStripMenuItem;
 		if (tsmi.Tag == null || tsmi.Tag.GetType() != typeof(String)) return;
+		OnMenuClick_Close();
 		OpenFile_LoadFile(tsmi.Tag as String, false);
 		return;
 	}
