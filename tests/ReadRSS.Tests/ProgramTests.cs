@@ -283,8 +283,10 @@ namespace RssTools.Tests
 
 			Tabs.Items.OfType<TabStripButton>().First(b => b.Text == "Apple").PerformClick();
 			Assert.Equal("Apple", Tabs.SelectedTab.Text);
+			Control oApple = (Control)Tabs.SelectedTab.Tag;
 			Tabs.Items["toolButtonClose"].PerformClick();
 			Assert.DoesNotContain("Apple", TabTexts);
+			Assert.True(oApple.IsDisposed);
 			typeof(ToolStripItem).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(Tabs.Items.OfType<TabStripButton>().First(b => b.Text == "http://127.0.0.1/page"), new object[] { EventArgs.Empty });
 			Assert.DoesNotContain("http://127.0.0.1/page", TabTexts);

@@ -96,12 +96,13 @@ namespace RssTools.Tests
 			Fetch(oRecent);
 
 			m_oServer.Put("/all", FeedServer.Rss("One"));
-			m_oServer.Put("/recent", FeedServer.Rss("One"));
+			m_oServer.Put("/recent", FeedServer.Rss("One").Replace("</channel>", "<item><title>Three</title><pubDate>Thu, 03 Jan 2008 00:00:00 GMT</pubDate></item>" +
+				"<item><title>Four</title><pubDate>Thu, 03 Jan 2008 00:00:00 GMT</pubDate></item></channel>"));
 			Fetch(oAll);
 			Fetch(oRecent);
 
 			Assert.Equal(new[] { "One", "Two" }, SavedTitles(oAll));
-			Assert.Equal(new[] { "One" }, SavedTitles(oRecent));
+			Assert.Equal(new[] { "One", "Three" }, SavedTitles(oRecent));
 		}
 
 		[Fact]

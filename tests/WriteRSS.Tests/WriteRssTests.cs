@@ -13,7 +13,8 @@ namespace RssTools.Tests
 {
 	public class WriteRssTests : IDisposable
 	{
-		private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "writerss-" + Guid.NewGuid().ToString("N"));
+		// One folder that stays: Mono's file dialog remembers the last folder, and one that is gone makes it hang.
+		private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "writerss-tests");
 		private FormWriteRSS m_oForm;
 
 		public WriteRssTests()
@@ -33,7 +34,7 @@ namespace RssTools.Tests
 				Localizer.Main.Windows.Remove(m_oForm);
 				m_oForm.Dispose();
 			}
-			Directory.Delete(m_strDir, true);
+			foreach (string strFile in Directory.GetFiles(m_strDir)) File.Delete(strFile);
 		}
 
 		private string PathOf(string strName) { return Path.Combine(m_strDir, strName); }

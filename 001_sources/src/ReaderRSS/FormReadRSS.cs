@@ -1013,6 +1013,10 @@ namespace MELSALIO.RSS.Forms
 
                     this.m_arrViews.Remove(oView);
 
+                    // release the view
+
+                    oView.Dispose();
+
                     // remove from views strip
 
                     this.toolStripViews.Items.Remove(oButton);

@@ -188,6 +188,7 @@ namespace MELSALIO.RSS.Classes.IO
 								int nItemIndex = this.Channels[nChannelIndex].Items.FindByDate(strItemDate);
 								if(nItemIndex < 0) {
 									this.Channels[nChannelIndex].Items.Add( oFile.Channels[i].Items[j] );
+									oMaskChannels[nChannelIndex].Add(true);
 									this.Channels[nChannelIndex].IsChanged = true;
 									bHasNewItems = true;
 								}

@@ -176,35 +176,35 @@ public sealed class FileHelper
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501284))
                 {
-                    result = result.AddHours(-5.0);
+                    result = result.AddHours(+5.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501310))
                 {
-                    result = result.AddHours(-4.0);
+                    result = result.AddHours(+4.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501304))
                 {
-                    result = result.AddHours(-6.0);
+                    result = result.AddHours(+6.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501250))
                 {
-                    result = result.AddHours(-5.0);
+                    result = result.AddHours(+5.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501276))
                 {
-                    result = result.AddHours(-7.0);
+                    result = result.AddHours(+7.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501270))
                 {
-                    result = result.AddHours(-6.0);
+                    result = result.AddHours(+6.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501360))
                 {
-                    result = result.AddHours(-8.0);
+                    result = result.AddHours(+8.0);
                 }
                 else if (timeZone == StringDecoder.DecodeString(-1458501370))
                 {
-                    result = result.AddHours(-7.0);
+                    result = result.AddHours(+7.0);
                 }
                 else
                 {
@@ -237,7 +237,7 @@ public sealed class FileHelper
                                 offMM = 0;
                             }
 
-                            result = result.AddMinutes(sign * ((60 * offHH) + offMM));
+                            result = result.AddMinutes(-sign * ((60 * offHH) + offMM));
                             return true;
                         }
                     }
@@ -416,7 +416,7 @@ public sealed class FileHelper
             result = new DateTime(year, month, day, hour, minute, second, 0, DateTimeKind.Utc);
             if (offsetMinutes != 0)
             {
-                result = result.AddMinutes(offsetMinutes);
+                result = result.AddMinutes(-offsetMinutes);
             }
 
             return true;
