@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public sealed class DownloadPool : List<DownloadWorker>
 {
-    private EventHandler jg;
+    private EventHandler _changed;
 
     //-------------------
 
@@ -14,23 +14,23 @@ public sealed class DownloadPool : List<DownloadWorker>
     {
         for (int i = 0; i < count; i++)
         {
-            DownloadWorker au = new DownloadWorker();
-            au.AddCompletedHandler(new EventHandler(Downloader_DownloadChanged));
+            DownloadWorker worker = new DownloadWorker();
+            worker.AddCompletedHandler(new EventHandler(Downloader_DownloadChanged));
 
-            this.Add(au);
+            this.Add(worker);
         }
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void AddChangedHandler(EventHandler value)
     {
-        jg += value;
+        _changed += value;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void RemoveChangedHandler(EventHandler value)
     {
-        jg -= value;
+        _changed -= value;
     }
 
     public int FindIdleIndex()
@@ -45,9 +45,9 @@ public sealed class DownloadPool : List<DownloadWorker>
         return -1;
     }
 
-    public void Resize(int thread)
+    public void Resize(int count)
     {
-        while (this.Count < thread)
+        while (this.Count < count)
         {
             try
             {
@@ -60,18 +60,18 @@ public sealed class DownloadPool : List<DownloadWorker>
             }
         }
 
-        while (this.Count > thread)
+        while (this.Count > count)
         {
             try
             {
-                int free = this.FindIdleIndex();
-                if (free < 0)
+                int idle = this.FindIdleIndex();
+                if (idle < 0)
                 {
                     break;
                 }
 
-                this[free].RemoveCompletedHandler(new EventHandler(Downloader_DownloadChanged));
-                this.RemoveAt(free);
+                this[idle].RemoveCompletedHandler(new EventHandler(Downloader_DownloadChanged));
+                this.RemoveAt(idle);
             }
             catch
             {
@@ -82,9 +82,9 @@ public sealed class DownloadPool : List<DownloadWorker>
 
     private void Downloader_DownloadChanged(object sender, EventArgs e)
     {
-        if (null != jg)
+        if (null != _changed)
         {
-            jg(sender, e);
+            _changed(sender, e);
         }
     }
 }

@@ -44,15 +44,15 @@ public sealed class DownloadWorker
         _current = value;
         _current.Update.SetMarked(true);
         string textUrl = _current.Url;
-        int line = textUrl.IndexOf("://");
-        if (textUrl.IndexOf("://") >= 0)
+        int schemeEnd = textUrl.IndexOf("://");
+        if (schemeEnd >= 0)
         {
-            string text1 = textUrl.Substring(0, line);
-            string text2 = textUrl.Substring(line + 3);
+            string scheme = textUrl.Substring(0, schemeEnd);
+            string address = textUrl.Substring(schemeEnd + 3);
 
-            if (string.Compare(text1, "http", true) != 0 && string.Compare(text1, "https", true) != 0 && string.Compare(text1, "ftp", true) != 0 && string.Compare(text1, "file", true) != 0)
+            if (string.Compare(scheme, "http", true) != 0 && string.Compare(scheme, "https", true) != 0 && string.Compare(scheme, "ftp", true) != 0 && string.Compare(scheme, "file", true) != 0)
             {
-                textUrl = "http://" + text2;
+                textUrl = "http://" + address;
             }
         }
 
@@ -96,30 +96,30 @@ public sealed class DownloadWorker
         }
 
         string filePath = _current.GetFilePathTemp();
-        bool autoTag = false;
-        int numberRule = _current.KeepMessages;
-        if (numberRule == -1)
+        bool keepRecentOnly = false;
+        int keepMessages = _current.KeepMessages;
+        if (keepMessages == Feed.c_nKeepDefault)
         {
-            numberRule = MELSALIO.RSS.Classes.Options.Main.DefaultMessageHistory;
+            keepMessages = MELSALIO.RSS.Classes.Options.Main.DefaultMessageHistory;
         }
-        if (numberRule == -2)
+        if (keepMessages == Feed.c_nKeepRecent)
         {
-            autoTag = true;
+            keepRecentOnly = true;
         }
 
-        bool rslt = _current.File.AppendFile(filePath, autoTag);
+        bool changed = _current.File.AppendFile(filePath, keepRecentOnly);
 
         System.IO.File.Delete(filePath);
         if (_current.Title.Length < 1 && _current.File.Channels.Count > 0)
         {
             _current.Title = _current.File.Channels[0].Title;
-            rslt = true;
+            changed = true;
         }
 
         _current.Update.SetTimestamp(DateTime.Now);
         _current.Update.SetMarked(false);
 
-        if (rslt)
+        if (changed)
         {
             _current.OnChanged(true);
         }

@@ -11,7 +11,7 @@ namespace MELSALIO.RSS.Forms
         private string m_strTitle = "";
         private string m_strUrl = "";
         private UpdateInfo.Types m_eUpdateType = UpdateInfo.Types.Default;
-        private int m_nHistory = -1;
+        private int m_nHistory = Feed.c_nKeepDefault;
         private bool m_bEdit = false;
 
         public bool FeedEdit
@@ -256,13 +256,13 @@ namespace MELSALIO.RSS.Forms
             switch (nIndex)
             {
                 case 0:
-                    return -1;
+                    return Feed.c_nKeepDefault;
                 case 1:
-                    return -3;
+                    return Feed.c_nKeepAll;
                 case 2:
-                    return -2;
+                    return Feed.c_nKeepRecent;
                 default:
-                    return -1;
+                    return Feed.c_nKeepDefault;
             }
         }
 
@@ -270,11 +270,11 @@ namespace MELSALIO.RSS.Forms
         {
             switch (nHistory)
             {
-                case -1:
+                case Feed.c_nKeepDefault:
                     return 0;
-                case -3:
+                case Feed.c_nKeepAll:
                     return 1;
-                case -2:
+                case Feed.c_nKeepRecent:
                     return 2;
                 default:
                     return 0;

@@ -23,7 +23,7 @@ namespace MELSALIO.RSS.Forms
 			{
 				comboBoxRefresh.SelectedIndex = IndexFromUpdateType( (UpdateInfo.Types)Main.DefaultUpdateTime );
 				comboBoxHistory.SelectedIndex = IndexFromHistory( Main.DefaultMessageHistory );
-				numericConnectionsCount.Value = (decimal)Main.AutoUpdateConnections;
+				numericConnectionsCount.Value = Main.AutoUpdateConnections;
 				buttonClearHistory.Enabled = m_bAllowHistoryClear;
 				labelHistorySize.Text = GetHistorySize();
 			}
@@ -140,7 +140,7 @@ namespace MELSALIO.RSS.Forms
 		{
 			Main.AutoUpdateConnections = (int)numericConnectionsCount.Value;
 			Main.DefaultUpdateTime = (int)IndexToUpdateType( comboBoxRefresh.SelectedIndex );
-			Main.DefaultMessageHistory = (int)IndexToHistory( comboBoxHistory.SelectedIndex );
+			Main.DefaultMessageHistory = IndexToHistory( comboBoxHistory.SelectedIndex );
 			Close();
 		}
 		#endregion
@@ -182,17 +182,17 @@ namespace MELSALIO.RSS.Forms
 		{
 			switch( nIndex )
 			{
-				case 0: return -3;
-				case 1: return -2;
+				case 0: return Feed.c_nKeepAll;
+				case 1: return Feed.c_nKeepRecent;
 			}
-			return -1;
+			return Feed.c_nKeepDefault;
 		}
 		private int IndexFromHistory( int nHistory )
 		{
 			switch( nHistory )
 			{
-				case -3: return 0;
-				case -2: return 1;
+				case Feed.c_nKeepAll: return 0;
+				case Feed.c_nKeepRecent: return 1;
 			}
 			return 0;
 		}
@@ -237,7 +237,7 @@ namespace MELSALIO.RSS.Forms
 			catch
 			{
 			}
-			return Common.FileStringToString( lSize );
+			return Common.FileSizeToString( lSize );
 		}
 		#endregion
 	}

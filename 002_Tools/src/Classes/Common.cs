@@ -413,7 +413,7 @@ namespace MELSALIO.RSS.Classes
         /// </summary>
         /// <param name="nSize">Size of file in Bytes</param>
         /// <returns>Returns file size in readable string</returns>
-        static public string FileStringToString(long nSize)
+        static public string FileSizeToString(long nSize)
         {
             if (nSize < 1024)
             {
@@ -421,13 +421,13 @@ namespace MELSALIO.RSS.Classes
             }
             else if (nSize < 1048576)
             {
-                double fSkb = (double)nSize / (double)1024;
-                return fSkb.ToString("0.00", System.Globalization.NumberFormatInfo.InvariantInfo) + " Kb";
+                double fKb = nSize / 1024.0;
+                return fKb.ToString("0.00", System.Globalization.NumberFormatInfo.InvariantInfo) + " Kb";
             }
             else
             {
-                double fMkb = (double)nSize / 1048576.0;
-                return fMkb.ToString("0.00", System.Globalization.NumberFormatInfo.InvariantInfo) + " Mb";
+                double fMb = nSize / 1048576.0;
+                return fMb.ToString("0.00", System.Globalization.NumberFormatInfo.InvariantInfo) + " Mb";
             }
         }
 
@@ -436,7 +436,7 @@ namespace MELSALIO.RSS.Classes
         /// </summary>
         /// <param name="sSize">Size of file in Bytes</param>
         /// <returns>Returns file size in readable string</returns>
-        static public string FileStringToString(string sSize)
+        static public string FileSizeToString(string sSize)
         {
             if (sSize == null || sSize.Length < 1)
             {
@@ -447,7 +447,7 @@ namespace MELSALIO.RSS.Classes
             {
                 return "";
             }
-            return Common.FileStringToString(nSize);
+            return Common.FileSizeToString(nSize);
         }
 
         /// <summary>

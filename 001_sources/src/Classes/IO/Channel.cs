@@ -98,12 +98,12 @@ namespace MELSALIO.RSS.Classes.IO
 				Item oItem = new Item();
 
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
-					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
+					string strNodeName = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "se-title") {
+					if(strNodeName == "se-title") {
 						m_strTitle = Reader.GetNodeText(oNode.ChildNodes[i]);
 					}
-					else if(strRecivedNode == "se-item") {
+					else if(strNodeName == "se-item") {
 						if(oItem.FromXmlNode(oNode.ChildNodes[i])) {
 							m_oItems.Add(oItem);
 							oItem = new Item();
@@ -129,12 +129,12 @@ namespace MELSALIO.RSS.Classes.IO
 				Item oItem = new Item();
 
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
-					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
+					string strNodeName = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "title") {
+					if(strNodeName == "title") {
 						m_strTitle = Reader.GetNodeText(oNode.ChildNodes[i]);
 					}
-					else if(strRecivedNode == "item") {
+					else if(strNodeName == "item") {
 						if(oItem.FromXmlNode(oNode.ChildNodes[i])) {
 							m_oItems.Add(oItem);
 							oItem = new Item();
@@ -162,12 +162,12 @@ namespace MELSALIO.RSS.Classes.IO
 				Item oItem = new Item();
 
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
-					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
+					string strNodeName = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "channel") {
+					if(strNodeName == "channel") {
 						m_strTitle = Reader.GetNodeText(oNode.ChildNodes[i], "title", m_strTitle);
 					}
-					else if(strRecivedNode == "item") {
+					else if(strNodeName == "item") {
 						if(oItem.FromXmlNode(oNode.ChildNodes[i])) {
 							m_oItems.Add(oItem);
 							oItem = new Item();
@@ -194,12 +194,12 @@ namespace MELSALIO.RSS.Classes.IO
 				Item oItem = new Item();
 
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
-					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
+					string strNodeName = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "title") {
+					if(strNodeName == "title") {
 						m_strTitle = Reader.GetNodeText(oNode.ChildNodes[i]);
 					}
-					else if(strRecivedNode == "entry") {
+					else if(strNodeName == "entry") {
 						if(oItem.FromXmlNode(oNode.ChildNodes[i])) {
 							m_oItems.Add(oItem);
 							oItem = new Item();

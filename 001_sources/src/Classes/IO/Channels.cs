@@ -62,9 +62,9 @@ namespace MELSALIO.RSS.Classes.IO
 				Channel oChannel = new Channel();
 
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
-					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
+					string strNodeName = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "se-channel") {
+					if(strNodeName == "se-channel") {
 						if(oChannel.FromXmlNodeSe(oNode.ChildNodes[i])) {
 							this.Add(oChannel);
 							oChannel = new Channel();
@@ -93,9 +93,9 @@ namespace MELSALIO.RSS.Classes.IO
 				Channel oChannel = new Channel();
 
 				for(int i = 0; i < oNode.ChildNodes.Count; i++) {
-					string strRecivedNode = oNode.ChildNodes[i].Name.ToLower();
+					string strNodeName = oNode.ChildNodes[i].Name.ToLower();
 
-					if(strRecivedNode == "channel") {
+					if(strNodeName == "channel") {
 						if(oChannel.FromXmlNodeRss(oNode.ChildNodes[i])) {
 							this.Add(oChannel);
 							oChannel = new Channel();

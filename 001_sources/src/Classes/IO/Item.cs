@@ -387,7 +387,7 @@ namespace MELSALIO.RSS.Classes.IO
 			if(strFileType.Length > 0)
 				m_strDescription += "File Type: " + WebUtility.HtmlEncode(strFileType) + "<br>";
 			if(strFileLength.Length > 0)
-				m_strDescription += "File Size: " + WebUtility.HtmlEncode(Common.FileStringToString(strFileLength)) + " (" + WebUtility.HtmlEncode(strFileLength) + " Bytes)<br>";
+				m_strDescription += "File Size: " + WebUtility.HtmlEncode(Common.FileSizeToString(strFileLength)) + " (" + WebUtility.HtmlEncode(strFileLength) + " Bytes)<br>";
 			if(strItDur.Length > 0)
 				m_strDescription += "Duration: " + WebUtility.HtmlEncode(strItDur) + "<br>";
 			if(strItAuthor.Length > 0)

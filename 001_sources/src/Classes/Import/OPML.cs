@@ -294,7 +294,7 @@ namespace MELSALIO.RSS.Classes.Import
             oFeed.Title = strTitle;
             oFeed.Url = strUrl;
             oFeed.Type = MELSALIO.RSS.Classes.Reader.Feed.Types.Rss;
-            oFeed.KeepMessages = -1;
+            oFeed.KeepMessages = MELSALIO.RSS.Classes.Reader.Feed.c_nKeepDefault;
             oFeed.Update.Type = UpdateInfo.Types.Default;
 
             return oRoot.Feeds.UniqAdd(oFeed);

@@ -22,37 +22,37 @@ public sealed partial class UpdateInfo
     }
 
     // Mark: the feed is being updated now
-    private bool _res = false;
+    private bool _marked = false;
 
     public bool IsMarked()
     {
-        return _res;
+        return _marked;
     }
 
     public void SetMarked(bool value)
     {
-        _res = value;
+        _marked = value;
     }
 
-    private Types _count = Types.Never;
+    private Types _type = Types.Never;
 
     public Types Type
     {
-        get { return _count; }
-        set { _count = value; }
+        get { return _type; }
+        set { _type = value; }
     }
 
     // Timestamp: the last update
-    private DateTime _start = new DateTime(0);
+    private DateTime _timestamp = new DateTime(0);
 
     public DateTime GetTimestamp()
     {
-        return _start;
+        return _timestamp;
     }
 
     public void SetTimestamp(DateTime value)
     {
-        _start = value;
+        _timestamp = value;
     }
 
     //-------------------
@@ -66,12 +66,12 @@ public sealed partial class UpdateInfo
                 return false;
             }
 
-            string s1 = MELSALIO.RSS.Classes.Xml.Reader.GetValue(xmlNode, "update", "-10");
-            _count = (Types)Int32.Parse(s1, NumberFormatInfo.InvariantInfo);
+            string typeText = MELSALIO.RSS.Classes.Xml.Reader.GetValue(xmlNode, "update", "-10");
+            _type = (Types)Int32.Parse(typeText, NumberFormatInfo.InvariantInfo);
 
-            string s2 = MELSALIO.RSS.Classes.Xml.Reader.GetValue(xmlNode, "updated", "0");
-            long l1 = Int64.Parse(s2, NumberFormatInfo.InvariantInfo);
-            _start = new DateTime(l1);
+            string timestampText = MELSALIO.RSS.Classes.Xml.Reader.GetValue(xmlNode, "updated", "0");
+            long ticks = Int64.Parse(timestampText, NumberFormatInfo.InvariantInfo);
+            _timestamp = new DateTime(ticks);
             return true;
         }
         catch
@@ -82,17 +82,14 @@ public sealed partial class UpdateInfo
 
     public string ToXmlString()
     {
-        string s1, s2;
-        int i1 = (int)_count;
-        s1 = i1.ToString(NumberFormatInfo.InvariantInfo);
+        string typeText = ((int)_type).ToString(NumberFormatInfo.InvariantInfo);
 
-        long l1 = _start.Ticks;
-        s2 = l1.ToString(NumberFormatInfo.InvariantInfo);
+        string timestampText = _timestamp.Ticks.ToString(NumberFormatInfo.InvariantInfo);
 
-        string key = string.Empty;
-        key = key + "update=\"" + s1 + "\" updated=\"";
-        key = key + s2 + "\"";
-        return key;
+        string xml = string.Empty;
+        xml = xml + "update=\"" + typeText + "\" updated=\"";
+        xml = xml + timestampText + "\"";
+        return xml;
     }
 }
 }
