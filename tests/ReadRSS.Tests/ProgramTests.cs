@@ -260,7 +260,7 @@ namespace RssTools.Tests
 		{
 			OpenLocalFeed();
 			SelectMessage(2);
-			Assert.True(Ui.WaitFor(() => Ui.Find<Label>(m_oForm, "skinnableEmbeddedBrowser1").Text.StartsWith("Apple")));
+			Assert.True(Ui.WaitFor(() => Ui.Find<Label>(m_oForm, "summaryStrip").Text.StartsWith("Apple")));
 
 			FeedTool("toolStripButtonViewArticle").PerformClick();
 			Assert.Equal(new[] { "Local", "Apple" }, TabTexts);

@@ -74,7 +74,7 @@ namespace RssTools.Tests
 				"<description>&lt;b&gt;Bold&lt;/b&gt; text</description><author>Cook</author></item>");
 
 			Assert.True(oView.FromFeedItem(oItem));
-			Assert.StartsWith("Fish & <Chips>\r\n", Ui.Find<Label>(oView, "skinnableEmbeddedBrowser1").Text);
+			Assert.StartsWith("Fish & <Chips>\r\n", Ui.Find<Label>(oView, "summaryStrip").Text);
 			string strPage = (string)Call(oView.GetType().GetField("htmlRenderer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oView), "Render", oItem);
 			Assert.Contains("Fish &amp; &lt;Chips&gt;", strPage);
 			Assert.Contains("<b>Bold</b> text", strPage);
@@ -89,7 +89,7 @@ namespace RssTools.Tests
 			Assert.Equal("http://127.0.0.1/fish", strOpened);
 
 			Assert.False(oView.FromFeedItem(null));
-			Assert.Equal("", Ui.Find<Label>(oView, "skinnableEmbeddedBrowser1").Text);
+			Assert.Equal("", Ui.Find<Label>(oView, "summaryStrip").Text);
 		}
 
 		[Fact]

@@ -46,11 +46,11 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
   this.treeView.HideSelection = false;
   this.treeView.ImageIndex = 0;
   this.treeView.ImageList = this.imageList;
-  this.treeView.Indent = 0x13;
-  this.treeView.Location = new Point(12, 0x19);
+  this.treeView.Indent = 19;
+  this.treeView.Location = new Point(12, 25);
   this.treeView.Name = "treeView";
   this.treeView.SelectedImageIndex = 0;
-  this.treeView.Size = new Size(0x127, 0xe0);
+  this.treeView.Size = new Size(295, 224);
   this.treeView.TabIndex = 1;
   this.treeView.BeforeCheck += new TreeViewCancelEventHandler(this.treeView_BeforeCheck);
   this.imageList.ImageStream = (ImageListStreamer) resources.GetObject("imageList.ImageStream");
@@ -61,28 +61,28 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
   this.label.AutoSize = true;
   this.label.Location = new Point(12, 9);
   this.label.Name = "label";
-  this.label.Size = new Size(0x6b, 13);
+  this.label.Size = new Size(107, 13);
   this.label.TabIndex = 0;
   this.label.Text = "Select feeds to import:";
   this.cancelButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-  this.cancelButton.Location = new Point(0xe8, 0x101);
+  this.cancelButton.Location = new Point(232, 257);
   this.cancelButton.Name = "cancelButton";
-  this.cancelButton.Size = new Size(0x4b, 0x17);
+  this.cancelButton.Size = new Size(75, 23);
   this.cancelButton.TabIndex = 4;
   this.cancelButton.Text = "Cancel";
   this.cancelButton.UseVisualStyleBackColor = true;
   this.cancelButton.Click += new EventHandler(this.cancelButton_Click);
   this.okButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-  this.okButton.Location = new Point(0x97, 0x101);
+  this.okButton.Location = new Point(151, 257);
   this.okButton.Name = "okButton";
-  this.okButton.Size = new Size(0x4b, 0x17);
+  this.okButton.Size = new Size(75, 23);
   this.okButton.TabIndex = 3;
   this.okButton.Text = "OK";
   this.okButton.UseVisualStyleBackColor = true;
   this.okButton.Click += new EventHandler(this.okButton_Click);
   base.AutoScaleDimensions = new SizeF(6f, 13f);
   base.AutoScaleMode = AutoScaleMode.Font;
-  base.ClientSize = new Size(0x13f, 290);
+  base.ClientSize = new Size(319, 290);
   base.Controls.Add(this.okButton);
   base.Controls.Add(this.cancelButton);
   base.Controls.Add(this.label);
@@ -132,7 +132,7 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
   base.ResumeLayout();
  }
 
- private void treeView_BeforeCheck(object obj, TreeViewCancelEventArgs e)
+ private void treeView_BeforeCheck(object sender, TreeViewCancelEventArgs e)
  {
   if (!this.updatingChecks && (e.Node != null))
   {
@@ -159,7 +159,7 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
   }
  }
 
- private void okButton_Click(object obj, EventArgs e)
+ private void okButton_Click(object sender, EventArgs e)
  {
   this.SaveSelection();
   base.DialogResult = DialogResult.OK;
@@ -172,10 +172,10 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
   this.treeView.Nodes.Clear();
   try
   {
-   OPML.OpmlFolder filter = new OPML.OpmlFolder();
-   if (filter.FromOpmlString(this.selection))
+   OPML.OpmlFolder folder = new OPML.OpmlFolder();
+   if (folder.FromOpmlString(this.selection))
    {
-    this.AddNodes(filter, this.treeView.Nodes);
+    this.AddNodes(folder, this.treeView.Nodes);
     if (this.treeView.Nodes.Count > 0)
     {
      this.treeView.Nodes[0].Expand();
@@ -197,32 +197,32 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
   }
  }
 
- private void AddNodes(OPML.OpmlFolder filter, TreeNodeCollection nodes)
+ private void AddNodes(OPML.OpmlFolder folder, TreeNodeCollection nodes)
  {
   int index = 0;
-  while (index < filter.Folders.Count)
+  while (index < folder.Folders.Count)
   {
-   TreeNode node = new TreeNode(filter.Folders[index].Title);
+   TreeNode node = new TreeNode(folder.Folders[index].Title);
    node.ImageIndex = node.SelectedImageIndex = 1;
    node.Checked = true;
-   node.Tag = filter.Folders[index];
-   this.AddNodes(filter.Folders[index], node.Nodes);
+   node.Tag = folder.Folders[index];
+   this.AddNodes(folder.Folders[index], node.Nodes);
    nodes.Add(node);
    index++;
   }
-  int num2 = 0;
-  while (num2 < filter.Items.Count)
+  int itemIndex = 0;
+  while (itemIndex < folder.Items.Count)
   {
-   TreeNode node2 = new TreeNode(filter.Items[num2].Title);
-   node2.ImageIndex = node2.SelectedImageIndex = 2;
-   node2.Tag = filter.Items[num2];
-   node2.Checked = true;
-   nodes.Add(node2);
-   num2++;
+   TreeNode itemNode = new TreeNode(folder.Items[itemIndex].Title);
+   itemNode.ImageIndex = itemNode.SelectedImageIndex = 2;
+   itemNode.Tag = folder.Items[itemIndex];
+   itemNode.Checked = true;
+   nodes.Add(itemNode);
+   itemIndex++;
   }
  }
 
- private void cancelButton_Click(object obj, EventArgs e)
+ private void cancelButton_Click(object sender, EventArgs e)
  {
   base.DialogResult = DialogResult.Cancel;
   base.Close();
@@ -231,43 +231,43 @@ public sealed class FormImportFeeds : Form, ILocalizeWindow
  private void SaveSelection()
  {
   this.selection = string.Empty;
-  OPML.OpmlFolder filter = new OPML.OpmlFolder();
+  OPML.OpmlFolder folder = new OPML.OpmlFolder();
   foreach (TreeNode node in this.treeView.Nodes)
   {
-   this.CollectChecked(node, filter);
+   this.CollectChecked(node, folder);
   }
-  this.selection = filter.ToOpmlString();
+  this.selection = folder.ToOpmlString();
  }
 
- private void SetCheckedRecursive(TreeNode node, bool cheked)
+ private void SetCheckedRecursive(TreeNode node, bool isChecked)
  {
-  node.Checked = cheked;
+  node.Checked = isChecked;
   int index = 0;
   while (index < node.Nodes.Count)
   {
-   this.SetCheckedRecursive(node.Nodes[index], cheked);
+   this.SetCheckedRecursive(node.Nodes[index], isChecked);
    index++;
   }
  }
 
- private void CollectChecked(TreeNode node, OPML.OpmlFolder filter)
+ private void CollectChecked(TreeNode node, OPML.OpmlFolder folder)
  {
   if (node.Checked && (node.Tag != null))
   {
    if (node.Tag.GetType() == typeof(OPML.OpmlFolder))
    {
-    OPML.OpmlFolder region = new OPML.OpmlFolder();
-    OPML.OpmlFolder tag = node.Tag as OPML.OpmlFolder;
-    region.Title = tag.Title;
-    filter.Folders.Add(region);
-    foreach (TreeNode node2 in node.Nodes)
+    OPML.OpmlFolder checkedFolder = new OPML.OpmlFolder();
+    OPML.OpmlFolder nodeFolder = node.Tag as OPML.OpmlFolder;
+    checkedFolder.Title = nodeFolder.Title;
+    folder.Folders.Add(checkedFolder);
+    foreach (TreeNode childNode in node.Nodes)
     {
-     this.CollectChecked(node2, region);
+     this.CollectChecked(childNode, checkedFolder);
     }
    }
    else if (node.Tag.GetType() == typeof(OPML.OpmlItem))
    {
-    filter.Items.Add(node.Tag as OPML.OpmlItem);
+    folder.Items.Add(node.Tag as OPML.OpmlItem);
    }
   }
  }

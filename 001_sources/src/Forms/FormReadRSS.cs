@@ -520,7 +520,7 @@ namespace MELSALIO.RSS.Forms
 
             // attach localized window
 
-            Localizer.Main.Windows.Add( (ILocalizeWindow) this );
+            Localizer.Main.Windows.Add( this );
 
             Localizer.Main.LocalizeWindows( );
         }
@@ -1545,7 +1545,7 @@ namespace MELSALIO.RSS.Forms
 
             oView.OnLocalize();
 
-            this.m_arrViews.Add((Control)oView);
+            this.m_arrViews.Add(oView);
 
             this.AddToolStripViewButton(-1, oButton);
 
@@ -1707,21 +1707,21 @@ namespace MELSALIO.RSS.Forms
 
                 for (Int32 i = 0; i < oFiles.Length; i++)
                 {
-                    Boolean bRemove;
+                    Boolean bKeep;
 
-                    bRemove = false;
+                    bKeep = false;
 
                     for (Int32 j = 0; j < oFeeds.Count; j++)
                     {
                         if (String.Compare(oFiles[i], oFeeds[j].GetFilePath(), true) == 0)
                         {
-                            bRemove = true;
+                            bKeep = true;
                             oFeeds.RemoveAt(j);
                             break;
                         }
                     }
 
-                    if (!bRemove)
+                    if (!bKeep)
                     {
                         try
                         {
@@ -1741,7 +1741,7 @@ namespace MELSALIO.RSS.Forms
 
             for (int i = 0; i < this.toolStripViews.Items.Count; i++)
             {
-                if (this.toolStripViews.Items[i].Tag is string && (string)(this.toolStripViews.Items[i].Tag as string) == "New Window")
+                if (this.toolStripViews.Items[i].Tag is string && (this.toolStripViews.Items[i].Tag as string) == "New Window")
                 {
                     oTabNew = this.toolStripViews.Items[i] as TabStripButton;
                     break;

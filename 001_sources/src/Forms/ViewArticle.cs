@@ -18,7 +18,7 @@ public sealed class ViewArticle : UserControl, ILocalizeWindow {
     private ToolStripTextBox txtAddress;
     private Timer timer;
     private WebBrowser browser;
-    private Label framedControlInner;
+    private Label lblBorder;
     private Label lblNavBorder;
     private EventHandler statusChanged;
     private EventHandler titleChanged;
@@ -56,7 +56,7 @@ public sealed class ViewArticle : UserControl, ILocalizeWindow {
         txtAddress = new ToolStripTextBox();
         timer = new Timer(components);
         browser = new WebBrowser();
-        framedControlInner = new Label();
+        lblBorder = new Label();
         lblNavBorder = new Label();
         toolRoot.SuspendLayout();
         SuspendLayout();
@@ -127,15 +127,15 @@ public sealed class ViewArticle : UserControl, ILocalizeWindow {
         browser.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
         browser.Location = new System.Drawing.Point(1, 26);
         browser.MinimumSize = new System.Drawing.Size(20, 20);
-        browser.Name = "hstDetails";
+        browser.Name = "browser";
         browser.Size = new System.Drawing.Size(658, 475);
         browser.TabIndex = 3;
-        framedControlInner.BorderStyle = BorderStyle.Fixed3D;
-        framedControlInner.Dock = System.Windows.Forms.DockStyle.Fill;
-        framedControlInner.Location = new System.Drawing.Point(0, 0);
-        framedControlInner.Name = "framedControlInner";
-        framedControlInner.Size = new System.Drawing.Size(660, 502);
-        framedControlInner.TabIndex = 4;
+        lblBorder.BorderStyle = BorderStyle.Fixed3D;
+        lblBorder.Dock = System.Windows.Forms.DockStyle.Fill;
+        lblBorder.Location = new System.Drawing.Point(0, 0);
+        lblBorder.Name = "lblBorder";
+        lblBorder.Size = new System.Drawing.Size(660, 502);
+        lblBorder.TabIndex = 4;
         lblNavBorder.Anchor = ((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right));
         lblNavBorder.BorderStyle = BorderStyle.Fixed3D;
         lblNavBorder.Location = new System.Drawing.Point(0, 25);
@@ -147,8 +147,8 @@ public sealed class ViewArticle : UserControl, ILocalizeWindow {
         Controls.Add(this.browser);
         Controls.Add(this.lblNavBorder);
         Controls.Add(this.toolRoot);
-        Controls.Add(this.framedControlInner);
-        Name = "ctlDetails";
+        Controls.Add(this.lblBorder);
+        Name = "ViewArticle";
         Size = new System.Drawing.Size(660, 502);
         toolRoot.ResumeLayout(false);
         toolRoot.PerformLayout();
@@ -276,10 +276,10 @@ public sealed class ViewArticle : UserControl, ILocalizeWindow {
     }
 
     /// <summary> Navigate to the given message's link </summary>
-    public bool FromFeedItem(Item record) {
-        if(record == null)
+    public bool FromFeedItem(Item item) {
+        if(item == null)
             return false;
-        currentUrl = record.Link;
+        currentUrl = item.Link;
         txtAddress.Text = currentUrl;
         browser.Navigate(currentUrl);
         return true;

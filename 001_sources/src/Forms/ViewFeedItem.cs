@@ -17,8 +17,8 @@ public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWi
 	private System.Windows.Forms.Label separatorLabel;
 	// State variables
 	private OpenWebPageHandler linkClicked;
-	private System.EventHandler contentChanged;
-	private Item currentRecord; // Current article
+	private System.EventHandler statusTextChanged;
+	private Item currentItem; // Current article
 	private HtmlRenderer htmlRenderer = new HtmlRenderer();
 
     // Constructor and destructors
@@ -43,43 +43,43 @@ public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWi
 		this.summaryStrip = new SummaryStrip();
 		this.SuspendLayout();
 		// 
-		// skinnableBrowserReader1
+		// webBrowser
 		// 
 		this.webBrowser.AllowWebBrowserDrop = false;
 		this.webBrowser.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 		this.webBrowser.Location = new System.Drawing.Point(1, 40);
 		this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
-		this.webBrowser.Name = "skinnableBrowserReader1";
+		this.webBrowser.Name = "webBrowser";
 		this.webBrowser.Size = new System.Drawing.Size(597, 368);
 		this.webBrowser.TabIndex = 5;
 		//
-		// skinnableLabel1
+		// borderLabel
 		//
 		this.borderLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 		this.borderLabel.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.borderLabel.Location = new System.Drawing.Point(0, 0);
-		this.borderLabel.Name = "skinnableLabel1";
+		this.borderLabel.Name = "borderLabel";
 		this.borderLabel.Size = new System.Drawing.Size(599, 409);
 		this.borderLabel.TabIndex = 4;
 		// 
-		// skinnableLabel2
+		// separatorLabel
 		// 
 		this.separatorLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 		this.separatorLabel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 		this.separatorLabel.Location = new System.Drawing.Point(-4, 39);
-		this.separatorLabel.Name = "skinnableLabel2";
+		this.separatorLabel.Name = "separatorLabel";
 		this.separatorLabel.Size = new System.Drawing.Size(603, 1);
 		this.separatorLabel.TabIndex = 7;
 		// 
-		// skinnableEmbeddedBrowser1
+		// summaryStrip
 		// 
 		this.summaryStrip.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 		this.summaryStrip.Location = new System.Drawing.Point(2, 2);
-		this.summaryStrip.Name = "skinnableEmbeddedBrowser1";
+		this.summaryStrip.Name = "summaryStrip";
 		this.summaryStrip.Size = new System.Drawing.Size(595, 34);
 		this.summaryStrip.TabIndex = 6;
 		// 
-		// SkinnableArticleBrowser
+		// ViewFeedItem
 		// 
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -87,7 +87,7 @@ public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWi
 		this.Controls.Add(this.summaryStrip);
 		this.Controls.Add(this.webBrowser);
 		this.Controls.Add(this.borderLabel);
-		this.Name = "SkinnableArticleBrowserReader";
+		this.Name = "ViewFeedItem";
 		this.Size = new System.Drawing.Size(599, 409);
 		this.ResumeLayout(false);
 	}
@@ -98,8 +98,8 @@ public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWi
 		remove { linkClicked -= value; }
 	}
 	public event System.EventHandler StatusTextChanged {
-		add { contentChanged += value; }
-		remove { contentChanged -= value; }
+		add { statusTextChanged += value; }
+		remove { statusTextChanged -= value; }
 	}
 
 	public string StatusText {
@@ -121,8 +121,8 @@ public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWi
 		}
 	}
 	private void OnStatusTextChanged(object sender, System.EventArgs e) {
-		if(contentChanged != null)
-			contentChanged(this, e);
+		if(statusTextChanged != null)
+			statusTextChanged(this, e);
 	}
 	private void OnNewWindow(object sender, System.ComponentModel.CancelEventArgs e) {
 		// No new windows here, we're just a browser!
@@ -130,21 +130,21 @@ public sealed class ViewFeedItem : System.Windows.Forms.UserControl, ILocalizeWi
 	}
 
 	// Functions
-	public bool FromFeedItem(Item record) {
-		if(record == null) {
-			summaryStrip.BindItem(record);
+	public bool FromFeedItem(Item item) {
+		if(item == null) {
+			summaryStrip.BindItem(item);
 			webBrowser.DocumentText = string.Empty;
 			return false;
 		}
 		// Switch state
-		currentRecord = record;
+		currentItem = item;
 		// Update information
-		if(!summaryStrip.BindItem(record)){
+		if(!summaryStrip.BindItem(item)){
 			webBrowser.DocumentText = string.Empty;
 			return false;
 		}
 		// Browse or re-format it
-		string html = htmlRenderer.Render(record);
+		string html = htmlRenderer.Render(item);
 		if(html == null || html.Length < 1) {
 			webBrowser.DocumentText = string.Empty;
 			return false;
