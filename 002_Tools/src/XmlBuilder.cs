@@ -13,14 +13,14 @@ public sealed class XmlBuilder
 		this.Initialize();
 	}
 
-	public bool GetEnabled()
+	public bool GetIncludeEmptyElements()
 	{
 		return this.includeEmptyElements;
 	}
 
-	public void SetEnabled(bool enabled)
+	public void SetIncludeEmptyElements(bool include)
 	{
-		this.includeEmptyElements = enabled;
+		this.includeEmptyElements = include;
 	}
 
 	public void Initialize()

@@ -264,7 +264,7 @@ namespace RssTools.Tests
 		{
 			Start();
 			string strAbout = null;
-			string strDialog = Ui.Answer(() => Click("mwnuHelp", "menuHelpAbout"), f =>
+			string strDialog = Ui.Answer(() => Click("menuHelp", "menuHelpAbout"), f =>
 			{
 				strAbout = Ui.Find<Label>(f, "labelProduct").Text + "\n" + Ui.Find<Label>(f, "labelAbout").Text;
 				f.Close();

@@ -44,7 +44,7 @@ namespace MELSALIO.RSS.Forms
 		/// <summary>
 		/// ヘルプ(&H)
 		/// </summary>
-		private System.Windows.Forms.ToolStripMenuItem mwnuHelp;
+		private System.Windows.Forms.ToolStripMenuItem menuHelp;
 		/// <summary>
 		/// ツール情報の表示(&A)
 		/// </summary>
@@ -303,7 +303,7 @@ namespace MELSALIO.RSS.Forms
 				this.menuTools.Text                    = objPack.Get("Forms-Writer-Main-Menu-Tools-Title", "Tools");
 				this.menuToolsOptions.Text             = objPack.Get("Forms-Writer-Main-Menu-Tools-Options", "Options...");
 				// 「ヘルプ」メニュー
-				this.mwnuHelp.Text                     = objPack.Get("Forms-Writer-Main-Menu-Help-Title", "Help");
+				this.menuHelp.Text                     = objPack.Get("Forms-Writer-Main-Menu-Help-Title", "Help");
 				this.menuHelpAbout.Text                = objPack.Get("Forms-Writer-Main-Menu-Help-About", "About...");
 				// 「ファイルを開く」「保存」//
 				this.openFileDialog1.Title             = objPack.Get("Forms-Writer-Main-Forms-Open", "Open RSS");
@@ -701,7 +701,7 @@ namespace MELSALIO.RSS.Forms
 			this.menuEditTopicMoveDown = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuTools = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuToolsOptions = new System.Windows.Forms.ToolStripMenuItem();
-			this.mwnuHelp = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuHelpAbout = new System.Windows.Forms.ToolStripMenuItem();
 			this.statusStrip1 = new MELSALIO.RSS.Controls.Strips.StatusStripCustom();
 			this.toolStatusPath = new System.Windows.Forms.ToolStripStatusLabel();
@@ -734,7 +734,7 @@ namespace MELSALIO.RSS.Forms
             this.menuFile,
             this.menuEdit,
             this.menuTools,
-            this.mwnuHelp});
+            this.menuHelp});
 			this.menuMain.Location = new System.Drawing.Point(0, 0);
 			this.menuMain.Name = "menuMain";
 			this.menuMain.Padding = new System.Windows.Forms.Padding(1, 1, 0, 2);
@@ -885,13 +885,13 @@ namespace MELSALIO.RSS.Forms
 			this.menuToolsOptions.Size = new System.Drawing.Size(134, 22);
 			this.menuToolsOptions.Text = "Options...";
 			// 
-			// mwnuHelp
+			// menuHelp
 			// 
-			this.mwnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.menuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuHelpAbout});
-			this.mwnuHelp.Name = "mwnuHelp";
-			this.mwnuHelp.Size = new System.Drawing.Size(40, 21);
-			this.mwnuHelp.Text = "Help";
+			this.menuHelp.Name = "menuHelp";
+			this.menuHelp.Size = new System.Drawing.Size(40, 21);
+			this.menuHelp.Text = "Help";
 			// 
 			// menuHelpAbout
 			// 

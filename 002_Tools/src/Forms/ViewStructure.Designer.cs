@@ -145,7 +145,7 @@ namespace MELSALIO.RSS.Forms
 			this.contextTopicSeparator1,
 			this.contextTopicMoveUp,
 			this.contextTopicMoveDown});
-			this.contextMenuTopic.Name = "contextMenuChannel";
+			this.contextMenuTopic.Name = "contextMenuTopic";
 			this.contextMenuTopic.Size = new System.Drawing.Size(257, 142);
 			// 
 			// contextTopicCreate

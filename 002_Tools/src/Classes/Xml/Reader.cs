@@ -103,10 +103,10 @@ namespace MELSALIO.RSS.Classes.Xml
 
                 if (oDocument.ChildNodes == null || oDocument.ChildNodes.Count < 1) return null;
 
-                string strParamUpper = strName.ToLower();
+                string strNameLower = strName.ToLower();
                 for (int i = 0; i < oDocument.ChildNodes.Count; ++i)
                 {
-                    if (String.Equals(strParamUpper, oDocument.ChildNodes[i].Name.ToLower(), StringComparison.InvariantCultureIgnoreCase))
+                    if (String.Equals(strNameLower, oDocument.ChildNodes[i].Name.ToLower(), StringComparison.InvariantCultureIgnoreCase))
                     {
                         return oDocument.ChildNodes[i];
                     }
@@ -134,10 +134,10 @@ namespace MELSALIO.RSS.Classes.Xml
 
                 if(oNodeRoot.ChildNodes == null || oNodeRoot.ChildNodes.Count < 1) return null;
 
-                string strParamUpper = strName.ToLower();
+                string strNameLower = strName.ToLower();
                 for(int i = 0; i < oNodeRoot.ChildNodes.Count; ++i)
                 {
-                    if(String.Equals(strParamUpper, oNodeRoot.ChildNodes[i].Name.ToLower(), StringComparison.InvariantCultureIgnoreCase))
+                    if(String.Equals(strNameLower, oNodeRoot.ChildNodes[i].Name.ToLower(), StringComparison.InvariantCultureIgnoreCase))
                     {
                         return oNodeRoot.ChildNodes[i];
                     }
@@ -161,10 +161,10 @@ namespace MELSALIO.RSS.Classes.Xml
 
                 if (oNodeRoot.ChildNodes == null || oNodeRoot.ChildNodes.Count < 1) return arrNodes;
 
-                string strParamUpper = strName.ToLower();
+                string strNameLower = strName.ToLower();
                 for (int i = 0; i < oNodeRoot.ChildNodes.Count; ++i)
                 {
-                    if (String.Equals(strParamUpper, oNodeRoot.ChildNodes[i].Name.ToLower(), StringComparison.InvariantCultureIgnoreCase))
+                    if (String.Equals(strNameLower, oNodeRoot.ChildNodes[i].Name.ToLower(), StringComparison.InvariantCultureIgnoreCase))
                     {
                         arrNodes.Add(oNodeRoot.ChildNodes[i]);
                     }
@@ -187,10 +187,10 @@ namespace MELSALIO.RSS.Classes.Xml
         public static XmlAttribute GetAttribute(XmlNode oNodeRoot, string strKey)
         {
             if (oNodeRoot == null || oNodeRoot.Attributes == null) return null;
-            string strKeyUpper = strKey.ToLower();
+            string strKeyLower = strKey.ToLower();
             for (int i = 0; i < oNodeRoot.Attributes.Count; ++i)
             {
-                if (oNodeRoot.Attributes[i].Name.ToLower() == strKeyUpper)
+                if (oNodeRoot.Attributes[i].Name.ToLower() == strKeyLower)
                 {
                     return oNodeRoot.Attributes[i];
                 }

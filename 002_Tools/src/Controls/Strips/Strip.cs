@@ -33,8 +33,7 @@ namespace MELSALIO.RSS.Controls.Strips
     {
 		public ToolStripCustom()
 		{
-			ToolStripFlatRenderer oFlatRenderer = new ToolStripFlatRenderer();
-			Renderer = oFlatRenderer;
+			this.Renderer = new ToolStripFlatRenderer();
 		}
 	}
 
@@ -52,8 +51,8 @@ namespace MELSALIO.RSS.Controls.Strips
 		{
 			this.Renderer = new ToolStripFlatRenderer();
 		}
-		public ContextMenuStripCustom(System.ComponentModel.IContainer oContainter)
-			: base(oContainter)
+		public ContextMenuStripCustom(System.ComponentModel.IContainer oContainer)
+			: base(oContainer)
 		{
 			this.Renderer = new ToolStripFlatRenderer();
 		}
