@@ -5,67 +5,67 @@ using System.IO;
 
 public sealed class Bookmark
 {
-    private bool _isAutoUpdate = false;
+    private bool _enabled = false;
 
     public bool IsEnabled()
     {
-        return _isAutoUpdate;
+        return _enabled;
     }
 
     public void SetEnabled(bool value)
     {
-        _isAutoUpdate = value;
+        _enabled = value;
     }
 
-    private string _updaterName = string.Empty;
+    private string _label = string.Empty;
 
     public string GetLabel()
     {
-        return _updaterName;
+        return _label;
     }
 
     public void SetLabel(string value)
     {
-        _updaterName = value;
+        _label = value;
     }
 
-    private CachedFileList _searchRules = new CachedFileList();
+    private CachedFileList _items = new CachedFileList();
 
     public CachedFileList GetItems()
     {
-        return _searchRules;
+        return _items;
     }
 
-    private GroupList _updateSettings = new GroupList();
+    private GroupList _subgroups = new GroupList();
 
     public GroupList GetSubgroups()
     {
-        return _updateSettings;
+        return _subgroups;
     }
 
     public int GetItemCount()
     {
-        return _searchRules.hu() + _updateSettings.hx();
+        return _items.hu() + _subgroups.hx();
     }
 
     //-------------------
     public override string ToString()
     {
-        return _updaterName;
+        return _label;
     }
 
     //-------------------
 
     public bool ProcessEntries()
     {
-        for (int i = 0; i < _searchRules.Count; i++)
+        for (int i = 0; i < _items.Count; i++)
         {
-            _searchRules[i].ack();
+            _items[i].ack();
         }
 
-        for (int i = 0; i < _updateSettings.Count; i++)
+        for (int i = 0; i < _subgroups.Count; i++)
         {
-            _updateSettings[i].ProcessEntries();
+            _subgroups[i].ProcessEntries();
         }
         return true;
     }
@@ -79,15 +79,15 @@ public sealed class Bookmark
                 return false;
             }
 
-            _updaterName = XmlHelper.gc(xmlNode, StringDecoder.DecodeString(-1458499809), string.Empty);
-            _isAutoUpdate = XmlHelper.gc(xmlNode, StringDecoder.DecodeString(-1458503291), StringDecoder.DecodeString(-1458502522)) == StringDecoder.DecodeString(-1458501324);
+            _label = XmlHelper.gc(xmlNode, StringDecoder.DecodeString(-1458499809), string.Empty);
+            _enabled = XmlHelper.gc(xmlNode, StringDecoder.DecodeString(-1458503291), StringDecoder.DecodeString(-1458502522)) == StringDecoder.DecodeString(-1458501324);
 
-            if (!_searchRules.hu(xmlNode))
+            if (!_items.hu(xmlNode))
             {
                 return false;
             }
 
-            if (!_updateSettings.hx(xmlNode))
+            if (!_subgroups.hx(xmlNode))
             {
                 return false;
             }
@@ -127,8 +127,8 @@ public sealed class Bookmark
         string key = string.Empty;
 
         key += StringDecoder.DecodeString(-1458503244);
-        key = key + StringDecoder.DecodeString(-1458503363) + Escaper.ff(_updaterName) + StringDecoder.DecodeString(-1458500324);
-        key = key + StringDecoder.DecodeString(-1458503258) + (_isAutoUpdate ? StringDecoder.DecodeString(-1458501324) : StringDecoder.DecodeString(-1458502522)) + StringDecoder.DecodeString(-1458500324);
+        key = key + StringDecoder.DecodeString(-1458503363) + Escaper.ff(_label) + StringDecoder.DecodeString(-1458500324);
+        key = key + StringDecoder.DecodeString(-1458503258) + (_enabled ? StringDecoder.DecodeString(-1458501324) : StringDecoder.DecodeString(-1458502522)) + StringDecoder.DecodeString(-1458500324);
 
         key += StringDecoder.DecodeString(-1458500398);
         key += GetSubgroups().acn();
@@ -166,11 +166,11 @@ public sealed class Bookmark
     {
         CachedFileList o = new CachedFileList();
 
-        o.AddRange(_searchRules);
+        o.AddRange(_items);
 
-        for (int i = 0; i < _updateSettings.Count; i++)
+        for (int i = 0; i < _subgroups.Count; i++)
         {
-            o.AddRange(_updateSettings[i].GetAllEntries());
+            o.AddRange(_subgroups[i].GetAllEntries());
         }
         return o;
     }

@@ -17,28 +17,28 @@ public sealed class BookmarkReader
             xmlDocument.XmlResolver = null;
             xmlDocument.Load(filePath);
 
-            XmlNode it1 = xmlDocument.SelectSingleNode(StringDecoder.DecodeString(-1458501191));
-            if (null == it1)
+            XmlNode rootNode = xmlDocument.SelectSingleNode(StringDecoder.DecodeString(-1458501191));
+            if (null == rootNode)
             {
                 return false;
             }
 
-            XmlNode it2 = it1.SelectSingleNode(StringDecoder.DecodeString(-1458501204));
-            if (null == it2)
+            XmlNode containerNode = rootNode.SelectSingleNode(StringDecoder.DecodeString(-1458501204));
+            if (null == containerNode)
             {
                 return false;
             }
 
-            if (null == it2.ChildNodes || it2.ChildNodes.Count < 1)
+            if (null == containerNode.ChildNodes || containerNode.ChildNodes.Count < 1)
             {
                 return false;
             }
 
 
             bool bChanged = false;
-            for (int i = 0; i < it2.ChildNodes.Count; i++)
+            for (int i = 0; i < containerNode.ChildNodes.Count; i++)
             {
-                bChanged |= ReadFolder(it2.ChildNodes[i], subscriber);
+                bChanged |= ReadFolder(containerNode.ChildNodes[i], subscriber);
             }
             if (bChanged)
             {
@@ -60,28 +60,28 @@ public sealed class BookmarkReader
             xmlDocument.XmlResolver = null;
             xmlDocument.LoadXml(xmlText);
 
-            XmlNode it1 = xmlDocument.SelectSingleNode(StringDecoder.DecodeString(-1458501191));
-            if (null == it1)
+            XmlNode rootNode = xmlDocument.SelectSingleNode(StringDecoder.DecodeString(-1458501191));
+            if (null == rootNode)
             {
                 return false;
             }
 
-            XmlNode it2 = it1.SelectSingleNode(StringDecoder.DecodeString(-1458501204));
-            if (null == it2)
+            XmlNode containerNode = rootNode.SelectSingleNode(StringDecoder.DecodeString(-1458501204));
+            if (null == containerNode)
             {
                 return false;
             }
 
-            if (null == it2.ChildNodes || it2.ChildNodes.Count < 1)
+            if (null == containerNode.ChildNodes || containerNode.ChildNodes.Count < 1)
             {
                 return false;
             }
 
 
             bool bChanged = false;
-            for (int i = 0; i < it2.ChildNodes.Count; i++)
+            for (int i = 0; i < containerNode.ChildNodes.Count; i++)
             {
-                bChanged |= ReadFolder(it2.ChildNodes[i], subscriber);
+                bChanged |= ReadFolder(containerNode.ChildNodes[i], subscriber);
             }
             if (bChanged)
             {
@@ -134,15 +134,15 @@ public sealed class BookmarkReader
         }
 
 
-        Bookmark updater = new Bookmark();
-        updater.SetLabel(name);
+        Bookmark folder = new Bookmark();
+        folder.SetLabel(name);
 
         for (int i = 0; i < xmlNode.ChildNodes.Count; i++)
         {
-            ReadFolder(xmlNode.ChildNodes[i], updater);
+            ReadFolder(xmlNode.ChildNodes[i], folder);
         }
 
-        return subscriber.GetSubgroups().hx(updater);
+        return subscriber.GetSubgroups().hx(folder);
     }
     private bool ReadLink(XmlNode xmlNode, Bookmark subscriber)
     {
@@ -167,15 +167,15 @@ public sealed class BookmarkReader
         }
 
 
-        CachePaths it = new CachePaths();
-        it.hm(name);
+        CachePaths feed = new CachePaths();
+        feed.hm(name);
 
-        it.hn(link);
-        it.hm(CachePaths.DownloadPriority.RSS);
-        it.hm(-1);
+        feed.hn(link);
+        feed.hm(CachePaths.DownloadPriority.RSS);
+        feed.hm(-1);
 
-        it.ace().SetStatus(DownloadState.ItemStatus.Never);
-        return subscriber.GetItems().hu(it);
+        feed.ace().SetStatus(DownloadState.ItemStatus.Never);
+        return subscriber.GetItems().hu(feed);
     }
 
     //-------------------
