@@ -1,5 +1,3 @@
-using MELSALIO.RSS.Classes.Xml;
-
 namespace MELSALIO.RSS.Classes.IO
 {
 	public enum ItemStates { Invisible = 0, VisibleRead, VisibleUnread };
